@@ -393,7 +393,7 @@ namespace FenraNex
         }
 
         //Perform desired actions of USB connection
-        private void UsbDeviceAttachedAction()
+        public void UsbDeviceAttachedAction()
         {
             // Reacts only when the capture device is present and not already running, so an attach
             // event for another device during capture changes nothing. The return value of

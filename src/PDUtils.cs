@@ -1,4 +1,3 @@
-using CyDeviceEnumeration;
 using CyUSB;
 using System;
 
