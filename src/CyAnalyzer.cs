@@ -403,6 +403,7 @@ namespace FenraNex
             DetailedView.Rows.Clear();
             lock (m_deviceLock)
             {
+                m_dataGridList.Clear();
                 foreach (DataRow dataRow in m_dataTable.Rows)
                 {
                     if ((SopComboBox.Text == Resources.None || SopComboBox.Text == Convert.ToString(dataRow[SOP_TYPE_COLUMN]))
