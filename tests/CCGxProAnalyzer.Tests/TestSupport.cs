@@ -194,8 +194,12 @@ namespace CCGxProAnalyzer.Tests
 
         public static void Close(CyAnalyzer analyzer)
         {
-            if (analyzer.DeviceStarted && analyzer.Running)
+            if (analyzer.Running)
+            {
                 analyzer.Device.StopCapturing();
+                // The capture thread ends after its last read times out.
+                Wait(1500);
+            }
             analyzer.DeviceVbus.StopDataCollectingThreadForVBus();
             analyzer.Device.UsbDevices.Dispose();
             Dialogs(() => analyzer.Close());
