@@ -207,6 +207,10 @@ namespace FenraNex
     // Checks if there is a HID device in bootloader mode
 		public bool GetHidDevice()
 		{
+			// The download thread calls this for every packet, and the status label may only be
+			// set on the UI thread.
+			if (InvokeRequired)
+				return (bool)Invoke(new Func<bool>(GetHidDevice));
 			bool isDeviceConnected = false;
 			try
 			{

@@ -34,6 +34,7 @@ namespace CyUSB
         private static readonly CyUSBDevice s_analyzer = new CyUSBDevice(VID, ANALYZER_PID, FIRMWARE_VERSION);
         private static readonly CyHidDevice s_bootloader = new CyHidDevice(VID, BOOTLOADER_PID, FIRMWARE_VERSION);
         private static bool s_inBootloader;
+        private static bool s_exitPending;
         private static bool s_running;
         private static List<uint[]> s_records = new List<uint[]>();
         private static int s_nextRecord;
@@ -175,6 +176,19 @@ namespace CyUSB
         }
 
         /// <summary>
+        /// The host has read the reply to the last packet: after the exit packet the device
+        /// leaves bootloader mode and comes back as the analyzer.
+        /// </summary>
+        internal static void ReplyRead()
+        {
+            lock (s_lock)
+            {
+                if (s_exitPending)
+                    s_inBootloader = s_exitPending = false;
+            }
+        }
+
+        /// <summary>
         /// One bootloader packet; the one-byte reply (0 = done), or null when the packet is refused.
         /// </summary>
         internal static byte[] BootloaderPacket(byte[] packet)
@@ -207,7 +221,7 @@ namespace CyUSB
                         Array.Copy(packet, BOOTLOADER_PACKET_HEADER, flashRow, offset, length);
                         return new byte[] { 0 };
                     case BOOTLOADER_EXIT:
-                        s_inBootloader = false;
+                        s_exitPending = true;
                         return new byte[] { 0 };
                     default:
                         return null;

@@ -115,6 +115,7 @@ namespace CyUSB
             Inputs.DataBuf[0] = Inputs.ID;
             System.Array.Copy(m_reply, 0, Inputs.DataBuf, 1, m_reply.Length);
             m_reply = null;
+            AnalyzerHardware.ReplyRead();
             return true;
         }
     }
