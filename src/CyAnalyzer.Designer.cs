@@ -540,6 +540,7 @@ namespace FenraNex
             this.Name = "CyAnalyzer";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "CCGx Pro Analyzer";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.CyAnalyzer_FormClosing);
             this.MainMenu.ResumeLayout(false);
             this.MainMenu.PerformLayout();
             this.MainToolstrip.ResumeLayout(false);

@@ -21,6 +21,7 @@ namespace FenraNex
         // Device command that sets the CC1 and CC2 termination codes in bytes 1 and 2.
         private const byte DEVICE_REQUEST_COMMAND_SET_CC_TERMINATION = 0x07;
         private const int DEFAULT_CAPTURE_LIMIT = 15000;
+        private const int CAPTURE_THREAD_END_WAIT = 1500;
         // Hidden grid column that holds the row's index in CCMsgList.
         private const int RECORD_INDEX_COLUMN = 15;
         private const int SOP_TYPE_COLUMN = 2;
@@ -164,10 +165,13 @@ namespace FenraNex
             OnUIThread(() => m_UiStatusUpdate.UiUpdateTotalPkt(e.Info));
         }
 
+        /// <summary>
+        /// Texts from other threads go through UIDispatcher, in order with the grid updates.
+        /// </summary>
         private void OnUIThread(MethodInvoker action)
         {
             if (InvokeRequired)
-                BeginInvoke(action);
+                m_uiDispatcher.BeginInvoke(action, DispatcherPriority.ApplicationIdle, null);
             else
                 action();
         }
@@ -293,6 +297,20 @@ namespace FenraNex
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Close();
+        }
+
+        /// <summary>
+        /// A capture still running stops with the window. Its thread ends after its last bulk
+        /// read, which times out within a second, and then posts to this window, so the window
+        /// waits for it.
+        /// </summary>
+        private void CyAnalyzer_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (Running)
+            {
+                Device.StopCapturing();
+                Thread.Sleep(CAPTURE_THREAD_END_WAIT);
+            }
         }
 
         private void goToPacketToolStripMenuItem_Click(object sender, EventArgs e)

@@ -68,12 +68,12 @@ namespace CCGxProAnalyzer.Tests
             Assert.Equal(Enumerable.Range(1, 10).Select(i => i.ToString()), GridRows(m_analyzer.CCLineData).Select(r => r[0]));
             Assert.Equal(Color.PowderBlue, m_analyzer.CCLineData.Rows[0].DefaultCellStyle.BackColor);
             Assert.Equal(Color.Tomato, m_analyzer.CCLineData.Rows[4].DefaultCellStyle.BackColor);
-            Assert.True(Pump(() => m_analyzer.TotalPkt.Text == Res.StatusPDPktCnt + "10"), m_analyzer.TotalPkt.Text);
             Assert.True(Pump(() => m_analyzer.VBusVoltToolStripTxtBox.Text == "5 V" && m_analyzer.VBusCurrentToolStripTxtBox.Text == "0 A", 3000), m_analyzer.VBusVoltToolStripTxtBox.Text + m_analyzer.VBusCurrentToolStripTxtBox.Text);
 
             StartStop();
             Assert.False(m_analyzer.DeviceStarted);
             Assert.Equal(Res.StatusDevStopped, m_analyzer.StatusLabel.Text);
+            Assert.Equal(Res.StatusPDPktCnt + "10", m_analyzer.TotalPkt.Text);
             Assert.Equal(Res.StartToolstrip, m_analyzer.StartStopToolStripMenu.Text);
             Assert.True(m_analyzer.DataFilterToolstrip.Enabled);
         }

@@ -194,12 +194,6 @@ namespace CCGxProAnalyzer.Tests
 
         public static void Close(CyAnalyzer analyzer)
         {
-            if (analyzer.Running)
-            {
-                analyzer.Device.StopCapturing();
-                // The capture thread ends after its last read times out.
-                Wait(1500);
-            }
             analyzer.DeviceVbus.StopDataCollectingThreadForVBus();
             analyzer.Device.UsbDevices.Dispose();
             Dialogs(() => analyzer.Close());
