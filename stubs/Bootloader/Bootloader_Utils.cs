@@ -14,8 +14,7 @@ namespace CCGxProAnalyzer
         CYRET_SUCCESS = 0,
         CYRET_ERR_FILE = 1,
         CYRET_ERR_CHECKSUM = 2,
-        CYRET_ERR_SILICON_ID = 3,
-        CYRET_ERR_DEVICE = 4,
+        CYRET_ERR_DEVICE = 3,
         CYRET_ERR_COMM_MASK = 0x2000
     }
 
@@ -49,10 +48,10 @@ namespace CCGxProAnalyzer
         }
 
         /// <summary>
-        /// Programs every row of the .cyacd file (a header line whose first four bytes are the
-        /// silicon ID, then ':' rows of array ID, row number, data length, data and checksum) and
-        /// leaves the bootloader. siliconId null skips the silicon ID check; the rows carry their
-        /// own array IDs, so arrayId is not used. Returns a CyReturnCodes value, with
+        /// Programs every row of the .cyacd file (a header line, then ':' rows of array ID, row
+        /// number, data length, data and checksum) and leaves the bootloader. The caller passes no
+        /// silicon ID to check, and the rows carry their own array IDs, so siliconId and arrayId
+        /// are not used. Returns a CyReturnCodes value, with
         /// CYRET_ERR_COMM_MASK set on a communication error.
         /// </summary>
         public static int CyBtldr_Program(string file, byte[] siliconId, byte arrayId, ref CyBtldr_CommunicationsData commData, CyBtldr_ProgressUpdate update)
@@ -69,8 +68,6 @@ namespace CCGxProAnalyzer
             }
             if (lines.Length < 2)
                 return (int)CyReturnCodes.CYRET_ERR_FILE;
-            if (siliconId != null && !lines[0].StartsWith(BitConverter.ToString(siliconId, 0, 4).Replace("-", ""), StringComparison.OrdinalIgnoreCase))
-                return (int)CyReturnCodes.CYRET_ERR_SILICON_ID;
             for (int i = 1; i < lines.Length; i++)
             {
                 string line = lines[i].Trim();

@@ -24,7 +24,7 @@ namespace CCGxProAnalyzer.Tests
         public const uint HARD_RESET = 5u << 16;
         // PD headers: type, data role (bit 5), spec revision 2.0 (bit 6), power role (bit 8),
         // message id (bits 9-11), object count (bits 12-14).
-        public const uint SOURCE_CAP = 0x2161, GOOD_CRC = 0x0041, REQUEST = 0x1042, ACCEPT = 0x0363;
+        public const uint SOURCE_CAP = 0x2161, GOOD_CRC = 0x0041, REQUEST = 0x1042;
 
         public static uint[] Record(uint serial, uint header, params uint[] objects)
         {
