@@ -1,5 +1,5 @@
 // Stand-in for the analyzer hardware behind the vendor USB library, which can't be had: see
-// README. The analyzer is plugged in while the environment variable FENRANEX_DEVICE names an
+// README. The device is plugged in while the environment variable FENRANEX_DEVICE names an
 // existing file; that file is the traffic it replays, one record a line, 16 hexadecimal 32-bit
 // words, word 0 first.
 using System;
@@ -51,18 +51,31 @@ namespace CyUSB
             get { return Environment.GetEnvironmentVariable("FENRANEX_DEVICE"); }
         }
 
-        internal static bool AnalyzerPresent
+        /// <summary>
+        /// The device is plugged in while the traffic file exists. Unplugged, it loses power: it
+        /// stops capturing and leaves bootloader mode.
+        /// </summary>
+        private static bool Plugged
         {
             get
             {
                 string file = TrafficFile;
-                return !s_inBootloader && !string.IsNullOrEmpty(file) && File.Exists(file);
+                if (!string.IsNullOrEmpty(file) && File.Exists(file))
+                    return true;
+                lock (s_lock)
+                    s_inBootloader = s_exitPending = s_running = false;
+                return false;
             }
+        }
+
+        internal static bool AnalyzerPresent
+        {
+            get { return Plugged && !s_inBootloader; }
         }
 
         internal static bool BootloaderPresent
         {
-            get { return s_inBootloader; }
+            get { return Plugged && s_inBootloader; }
         }
 
         internal static List<USBDevice> PresentDevices(byte deviceMask)

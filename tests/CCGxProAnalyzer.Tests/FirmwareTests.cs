@@ -87,16 +87,6 @@ namespace CCGxProAnalyzer.Tests
             });
         }
 
-        /// <summary>
-        /// The device left in bootloader mode by a failed download is programmed again, as the
-        /// dialog allows when it is already there.
-        /// </summary>
-        private void Recover()
-        {
-            Download(() => new CyFirmwareDownload(m_analyzer).DownLoadFirmware(), Cyacd());
-            Assert.True(Pump(() => m_analyzer.StartStopButton.Enabled, 5000));
-        }
-
         [Fact]
         public void DownloadProgramsAValidFileAndTheAnalyzerComesBack()
         {
@@ -127,7 +117,17 @@ namespace CCGxProAnalyzer.Tests
             Assert.Contains(Res.ProgramFailedError, seen);
             Assert.Equal(0, m_progress);
             Assert.DoesNotContain(Res.StatusDownloadSuccess, m_log);
-            Recover();
+            Assert.Equal(Res.StatusDownloadFailed, m_analyzer.StatusLabel.Text);
+            Assert.False(m_analyzer.StartStopButton.Enabled);
+
+            // Unplugging the device left in bootloader mode and plugging it back in brings the analyzer back.
+            File.Move(m_traffic, m_traffic + ".unplugged");
+            Wait(600);
+            File.Move(m_traffic + ".unplugged", m_traffic);
+            Assert.True(Pump(() => m_analyzer.StartStopButton.Enabled, 5000));
+            Assert.True(m_analyzer.downloadFirmwareToolStripMenuItem.Enabled);
+            Assert.True(m_analyzer.getFirmwareVersionToolStripMenuItem.Enabled);
+            Assert.Equal(Res.StatusDevConnected, m_analyzer.StatusLabel.Text);
         }
 
         [Fact]
