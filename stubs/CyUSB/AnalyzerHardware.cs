@@ -208,7 +208,7 @@ namespace CyUSB
         {
             lock (s_lock)
             {
-                if (!s_inBootloader || packet.Length <= BOOTLOADER_PACKET_HEADER)
+                if (!BootloaderPresent || packet.Length <= BOOTLOADER_PACKET_HEADER)
                     return null;
                 int length = packet[BOOTLOADER_PACKET_HEADER - 1];
                 if (BOOTLOADER_PACKET_HEADER + length >= packet.Length)
