@@ -176,7 +176,7 @@ namespace FenraNex
         }
 
         /// <summary>
-        /// Unlike the CC1 side, this keeps RpCC1 enabled and clears nothing.
+        /// Rp on CC2 leaves only Rp selectable on CC1, as Rp on CC1 does for CC2.
         /// </summary>
         private void RpCC2_CheckedChanged(object sender, EventArgs e)
         {
@@ -184,6 +184,7 @@ namespace FenraNex
             {
                 RaCC1.Enabled = false;
                 RdCC1.Enabled = false;
+                RpCC1.Enabled = true;
             }
         }
 

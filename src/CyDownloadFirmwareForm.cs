@@ -175,9 +175,8 @@ namespace FenraNex
     // This is something required only for the USB Download
     private void StartFirmwareDownloadThread()
     {
-      // Only one download thread is ever created per form. The field is never cleared, so a second
-      // Program click on the same form starts nothing.
-      if (m_firmwareDownloadThread == null)
+      // Only one download thread runs at a time; once it has ended, Program starts a new one.
+      if (m_firmwareDownloadThread == null || !m_firmwareDownloadThread.IsAlive)
       {
         m_firmwareDownloadThread = new Thread(new ThreadStart(DownloadFirmwareToDevice));
         // As a background thread, it does not keep the process alive if the application exits
@@ -331,10 +330,10 @@ namespace FenraNex
           bSiliconeID[index] = bSiliconeID[index + 2];
         }
       }
-      // UI checks are queued to the UI thread and do not stop this thread. The return in the
-      // no-file case and the no-device branch only leave the delegate, and CyBtldr_Program is
-      // still called after them.
-      this.BeginInvoke((MethodInvoker)delegate
+      // The UI checks run on the UI thread while this thread waits, and a failed check ends the
+      // download before CyBtldr_Program is called.
+      bool readyToProgram = false;
+      this.Invoke((MethodInvoker)delegate
       {
         if (m_cyacd_found == false)
         {
@@ -349,12 +348,16 @@ namespace FenraNex
           StatusTxtBox.AppendText(CCGxProAnalyzer.Properties.Resources.StautsNoDevConnected + CCGxProAnalyzer.Properties.Resources.NewLineString);
           this.Program.Enabled = false;
           MessageBox.Show(CCGxProAnalyzer.Properties.Resources.NoDeviceConnectedError, CCGxProAnalyzer.Properties.Resources.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+          return;
         }
+        readyToProgram = true;
         DateTime saveNow = DateTime.Now;
         string time_var = saveNow.ToString();
         StatusTxtBox.AppendText(CCGxProAnalyzer.Properties.Resources.StatusDLStartedat + time_var + CCGxProAnalyzer.Properties.Resources.NewLineString);
         m_stausLabel.Text = CCGxProAnalyzer.Properties.Resources.StatusDownloadingFw;
       });
+      if (!readyToProgram)
+        return;
       CyReturnCodes local_status = CyReturnCodes.CYRET_SUCCESS;
       Bootloader_Utils.CyBtldr_ProgressUpdate d = null;
       try
@@ -365,14 +368,9 @@ namespace FenraNex
       }
       catch (Exception)
       {
-        this.BeginInvoke((MethodInvoker)delegate
-             {
-               MessageBox.Show(CCGxProAnalyzer.Properties.Resources.ProgramFailedError, CCGxProAnalyzer.Properties.Resources.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
-               m_stausLabel.Text = CCGxProAnalyzer.Properties.Resources.StatusDownloadFailed;
-             });
+        // The failure branch below shows the failure message and sets the failed status.
+        local_status = CyReturnCodes.CYRET_ERR_DEVICE;
       }
-      // This block also runs after an exception. local_status then still holds its initial success
-      // value, so the success branch can follow the failure message.
       this.BeginInvoke((MethodInvoker)delegate
          {
            DateTime saveNow = DateTime.Now;
@@ -425,6 +423,7 @@ namespace FenraNex
         // form.
         m_usbHIDDevices.DeviceAttached -= new EventHandler(usbHIDDevices_DeviceAttached);
         m_usbHIDDevices.DeviceRemoved -= new EventHandler(usbHIDDevices_DeviceRemoved);
+        m_usbHIDDevices.Dispose();
       }
       base.Dispose(disposing);
     }

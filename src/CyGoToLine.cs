@@ -76,11 +76,14 @@ namespace FenraNex
             // Empty text sets 0 and leaves the dialog open.
             if (GoToTextBox.Text != string.Empty)
             {
-                //Retreive the packet number from the Windows Form
-                m_mainForm.GoToPktLimit = int.Parse(GoToTextBox.Text);
+                //Retreive the packet number from the Windows Form; pasted text passes the key
+                //filter, so a value that is no number is refused like an out-of-range one.
+                int packet;
+                bool isNumber = int.TryParse(GoToTextBox.Text, out packet);
+                m_mainForm.GoToPktLimit = packet;
                 // Both ends are inclusive. The value is stored before this check, so an
                 // out-of-range number stays in GoToPktLimit after the error.
-                if (m_mainForm.GoToPktLimit >= m_startIndex && m_mainForm.GoToPktLimit <= m_endIndex)
+                if (isNumber && m_mainForm.GoToPktLimit >= m_startIndex && m_mainForm.GoToPktLimit <= m_endIndex)
                 {
                     // The dialog closes only for an in-range number.
                     this.Close();

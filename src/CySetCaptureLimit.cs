@@ -27,7 +27,14 @@ namespace FenraNex
         {
             if (MaxLimitTextBox.Text != "")
             {
-                int val = int.Parse(MaxLimitTextBox.Text);
+                int val;
+                // Pasted text passes the key-press filter, so it may not be a number at all.
+                if (!int.TryParse(MaxLimitTextBox.Text, out val))
+                {
+                    MessageBox.Show(Resources.InvalidCaptureLimit, Resources.ApplicationName,
+                        MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
                 // The limit must exceed the grid's row count minus one. With 101 rows, 100 is
                 // refused and 101 is accepted.
                 if (val <= (m_mainform.CCLineData.RowCount - 1))
@@ -70,6 +77,8 @@ namespace FenraNex
                 MaxLimitTextBox.Text = Resources.DefaultMaxPktLimit;
                 MessageBox.Show(Resources.DefaultLimtiSetMsg, Resources.ApplicationName,
                     MessageBoxButtons.OK, MessageBoxIcon.Information);
+                if (m_mainform.SetLimit < DEFAULT_LIMIT)
+                    m_mainform.MaxLimitReached = false;
                 m_mainform.SetLimit = DEFAULT_LIMIT;
                 this.Close();
             }
@@ -97,9 +106,8 @@ namespace FenraNex
 
         private void ResetToDefault_Click(object sender, EventArgs e)
         {
-            // Reset applies the default at once, so Cancel does not undo it.
+            // Reset only fills in the default; OK applies it and Cancel drops it.
             MaxLimitTextBox.Text = Resources.DefaultMaxPktLimit;
-            m_mainform.SetLimit = DEFAULT_LIMIT;
         }
     }
 }

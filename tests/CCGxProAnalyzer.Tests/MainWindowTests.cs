@@ -135,6 +135,9 @@ namespace CCGxProAnalyzer.Tests
                 {
                     if (dialog is CyGoToLine)
                     {
+                        // Pasted text that is no number is refused like an out-of-range one.
+                        Control<TextBox>(dialog, "GoToTextBox").Text = "x";
+                        Click(dialog, "OK");
                         Control<TextBox>(dialog, "GoToTextBox").Text = "9";
                         Click(dialog, "OK");
                         Control<TextBox>(dialog, "GoToTextBox").Text = "4";
@@ -145,7 +148,7 @@ namespace CCGxProAnalyzer.Tests
                         dialog.Close();
                     }
                 });
-                Assert.Contains(Res.InvalidPDNumber, seen);
+                Assert.Equal(2, seen.Count(text => text == Res.InvalidPDNumber));
                 Assert.Equal(4, analyzer.GoToPktLimit);
                 Assert.Equal(3, analyzer.CCLineData.CurrentRow.Index);
                 Assert.True(analyzer.CCLineData.CurrentRow.Selected);

@@ -108,6 +108,7 @@ namespace CCGxProAnalyzer.Tests
         {
             List<string> seen = new List<string>();
             HashSet<Form> handled = new HashSet<Form>();
+            Exception failure = null;
             using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
             {
                 timer.Tick += delegate
@@ -123,10 +124,20 @@ namespace CCGxProAnalyzer.Tests
                         Form dialog = form;
                         dialog.BeginInvoke((MethodInvoker)delegate
                         {
-                            if (answer != null)
-                                answer(dialog);
-                            else
+                            try
+                            {
+                                if (answer != null)
+                                    answer(dialog);
+                                else
+                                    dialog.Close();
+                            }
+                            catch (Exception e)
+                            {
+                                // A failure inside a modal window closes it and fails the test
+                                // once the window's caller has returned.
+                                failure = failure ?? e;
                                 dialog.Close();
+                            }
                         });
                     }
                 };
@@ -134,6 +145,8 @@ namespace CCGxProAnalyzer.Tests
                 action();
                 timer.Stop();
             }
+            if (failure != null)
+                throw new InvalidOperationException("A window's answer failed", failure);
             return seen;
         }
 
