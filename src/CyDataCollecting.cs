@@ -40,6 +40,9 @@ namespace FenraNex
 
         // The Thread objects
         private Thread m_dataCollectionThread;
+
+        // The last stopped thread, which may still be inside its last bulk read
+        private Thread m_stoppedDataCollectionThread;
         
         // Device class that handles USB traffic to and from the EZPD
         private FenraNexDevice m_device;
@@ -154,6 +157,11 @@ namespace FenraNex
         {
             if (m_dataCollectionThread == null)
             {
+                // A stopped thread still holds the capture mapping and reads the stop flag until
+                // its last read returns, so it has to end before the flag is cleared.
+                if (m_stoppedDataCollectionThread != null)
+                    m_stoppedDataCollectionThread.Join();
+
                 // Clear the thread stop flag first
                 lock (m_analyzer.DeviceLock)
                 {
@@ -189,6 +197,7 @@ namespace FenraNex
                 }
 
                 // Clear the thread reference
+                m_stoppedDataCollectionThread = m_dataCollectionThread;
                 m_dataCollectionThread = null;
             }
         }
@@ -205,16 +214,19 @@ namespace FenraNex
                 using (MemoryMappedFile.OpenExisting(Resources.MemoryMappedFileName))
                 {
                     UpdateStatus(Resources.StatusDevStopped);
-                    MessageBox.Show(Resources.MultipleInstanceError, 
-                                    Resources.ApplicationName, MessageBoxButtons.OK, 
-                                    MessageBoxIcon.Information);
-                    m_device.StopCapturing();
-                    // These control updates run on the collection thread, not through BeginInvoke.
-                    m_analyzer.StartStopButton.Image = Resources.StartNew;
-                    m_analyzer.StartStopButton.ToolTipText = Resources.StartToolstrip;
-                    m_analyzer.DeviceStarted = false;
-                    m_analyzer.StartStopToolStripMenu.Image = Resources.StartNew;
-                    m_analyzer.StartStopToolStripMenu.Text = Resources.StartToolstrip;
+                    // The message and the control updates run on the UI thread.
+                    m_analyzer.BeginInvoke(new MethodInvoker(() =>
+                    {
+                        MessageBox.Show(Resources.MultipleInstanceError, 
+                                        Resources.ApplicationName, MessageBoxButtons.OK, 
+                                        MessageBoxIcon.Information);
+                        m_device.StopCapturing();
+                        m_analyzer.StartStopButton.Image = Resources.StartNew;
+                        m_analyzer.StartStopButton.ToolTipText = Resources.StartToolstrip;
+                        m_analyzer.DeviceStarted = false;
+                        m_analyzer.StartStopToolStripMenu.Image = Resources.StartNew;
+                        m_analyzer.StartStopToolStripMenu.Text = Resources.StartToolstrip;
+                    }));
                 }
             }
             catch (Exception e)
@@ -228,10 +240,14 @@ namespace FenraNex
                     using (MemoryMappedFile.CreateNew(Resources.MemoryMappedFileName, 10000))
                     {
                         Boolean mutexDidntExist;
-                        // Requests initial ownership of the named mutex; the result flag is not
-                        // checked.
-                        Mutex mutex = new Mutex(true, Resources.MutexName, out mutexDidntExist);
-                        CollectData();
+                        // Requests initial ownership of the named mutex, which is granted only
+                        // when this call creates it; it is released and closed when capture ends.
+                        using (Mutex mutex = new Mutex(true, Resources.MutexName, out mutexDidntExist))
+                        {
+                            CollectData();
+                            if (mutexDidntExist)
+                                mutex.ReleaseMutex();
+                        }
                     }
                 }
             }
@@ -295,11 +311,12 @@ namespace FenraNex
                             }
                         }
 
-                        // Gets the time of the previous pass, so the 500 ms pacing is measured
-                        // between loop passes, not between VBUS reads.
+                        // Gets the time of the previous VBUS read, so VBUS is read about every
+                        // 500 ms however often records arrive.
                         GetDataFromInterruprEp(previousTime);
 
-                        previousTime = DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
+                        if ((DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond) - previousTime > 500)
+                            previousTime = DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
                     }
                     catch (Exception)
                     {

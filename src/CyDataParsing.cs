@@ -82,17 +82,19 @@ namespace FenraNex
 
         #region Data Parsing thread functions
         /// <summary>
-        /// Only sets the flag and drops the reference; it does not join, so the old thread may
-        /// still finish its current parse after this returns.
+        /// Sets the flag and waits for the thread to finish its current parse, so a start right
+        /// after this cannot clear the flag under a thread that is still running.
         /// </summary>
         public void StopParsingThread()
         {
-            if (m_analyzer.ParsingThread != null)
+            Thread parsingThread = m_analyzer.ParsingThread;
+            if (parsingThread != null)
             {
                 lock (m_analyzer.DeviceLock)
                 {
                     m_stopDataParsingThread = true;
                 }
+                parsingThread.Join();
                 m_analyzer.ParsingThread = null;
             }
         }

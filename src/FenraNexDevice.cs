@@ -337,8 +337,7 @@ namespace FenraNex
             m_analyzer.StartStopToolStripMenu.Image = CCGxProAnalyzer.Properties.Resources.StartNew;
             m_analyzer.StartStopToolStripMenu.Text = CCGxProAnalyzer.Properties.Resources.StartToolstrip;
             m_analyzer.StartStopToolStripMenu.Enabled = false;
-            // DeviceStarted is set to true here even though the device has been removed.
-            m_analyzer.DeviceStarted = true;
+            m_analyzer.DeviceStarted = false;
             m_analyzer.getFirmwareVersionToolStripMenuItem.Enabled = false;
             m_analyzer.downloadFirmwareToolStripMenuItem.Enabled = false;
             m_analyzer.CCTerminationSettingsToolStripMenuItem.Enabled = false;

@@ -105,8 +105,8 @@ namespace FenraNex
         /// </summary>
         public void StopDataCollectingThreadForVBus()
         {
-            // Only sets the flag and drops the reference; the thread is not joined and may finish
-            // its current poll after this returns.
+            // Sets the flag and waits for the thread to finish its current poll, so a start right
+            // after this cannot clear the flag under a thread that is still running.
             if (m_inXferForVBus != null)
             {
                 // Stop the thread
@@ -114,6 +114,7 @@ namespace FenraNex
                 {
                     m_stopTransferThreadForVBus = true;
                 }
+                m_inXferForVBus.Join();
 
                 // Clear the thread reference
                 m_inXferForVBus = null;
@@ -126,9 +127,9 @@ namespace FenraNex
         /// </summary>
         public void StartDataCollectingThreadForVBus()
         {
-            // A non-null reference means a poll thread was started and not stopped, so a second
-            // call does nothing.
-            if (m_inXferForVBus == null)
+            // A poll thread that is still running makes a second call do nothing; one that ended
+            // after a failed read is replaced.
+            if (m_inXferForVBus == null || !m_inXferForVBus.IsAlive)
             {
                 // Clear the thread stop flag first
                 lock (m_analyzer.DeviceLock)
@@ -250,9 +251,8 @@ namespace FenraNex
                         if (!m_analyzer.Device.InterruptInEP.XferData(ref m_inInterruptData, 
                                                                       ref inInterruptDataLength))
                         {
-                            // A failed or short read ends the thread, but m_inXferForVBus stays
-                            // set, so StartDataCollectingThreadForVBus will not start a new one
-                            // until StopDataCollectingThreadForVBus is called.
+                            // A failed or short read ends the thread; the next
+                            // StartDataCollectingThreadForVBus starts a new one.
                             break;
                         }
                         if (inInterruptDataLength != CY_IN_INTERRUPT_XFERSIZE)

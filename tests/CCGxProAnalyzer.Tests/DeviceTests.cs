@@ -76,6 +76,33 @@ namespace CCGxProAnalyzer.Tests
             Assert.Equal(Res.StatusPDPktCnt + "10", m_analyzer.TotalPkt.Text);
             Assert.Equal(Res.StartToolstrip, m_analyzer.StartStopToolStripMenu.Text);
             Assert.True(m_analyzer.DataFilterToolstrip.Enabled);
+
+            // Starting again at once, while the stopped capture still waits on its last read,
+            // captures the ten records again.
+            List<string> seen = Dialogs(() =>
+            {
+                StartStop();
+                Pump(() => m_analyzer.CCLineData.RowCount == 21, 5000);
+            });
+            Assert.Empty(seen);
+            Assert.True(m_analyzer.DeviceStarted);
+            Assert.Equal(21, m_analyzer.CCLineData.RowCount);
+        }
+
+        [Fact]
+        public void VbusIsReadWhileRecordsKeepArriving()
+        {
+            // The VBUS voltage word grows with the serial number, so a reading tells which record
+            // it came from: 11.01 V is the first record's, 88 V the last one's.
+            List<uint[]> records = Enumerable.Range(1, 14000).Select(i => Record((uint)i, RECEIVED_OK | GOOD_CRC)).ToList();
+            records.ForEach(r => r[12] = 2000 + r[0]);
+            File.Copy(TrafficFile(records), m_traffic, true);
+            List<double> volts = new List<double>();
+            m_analyzer.VBusVoltToolStripTxtBox.TextChanged += delegate { volts.Add(double.Parse(m_analyzer.VBusVoltToolStripTxtBox.Text.Split(' ')[0])); };
+            StartStop();
+            Assert.True(Pump(() => m_analyzer.CCLineData.RowCount == 14001, 60000));
+            StartStop();
+            Assert.Contains(volts, v => v > 11.01 && v < 88);
         }
 
         [Fact]
@@ -126,6 +153,9 @@ namespace CCGxProAnalyzer.Tests
 
             Assert.Contains(Res.AlredyReachedLimit, SetCaptureLimit("5"));
             Assert.Equal(5, m_analyzer.SetLimit);
+            // Pasted text that is no number is refused and keeps the limit.
+            Assert.Contains(Res.InvalidCaptureLimit, SetCaptureLimit("5x"));
+            Assert.Equal(5, m_analyzer.SetLimit);
         }
 
         [Fact]
@@ -164,17 +194,23 @@ namespace CCGxProAnalyzer.Tests
             Assert.Equal(2, m_analyzer.TerminationSettingsCC2);
             Assert.Equal(Res.StatusCCTerminationSet, m_analyzer.StatusLabel.Text);
 
+            bool rpLeftOnCC1 = false;
             Dialogs(m_analyzer.CCTerminationSettingsToolStripMenuItem.PerformClick, dialog =>
             {
                 Assert.True(Control<RadioButton>(dialog, "RdCC1").Checked);
                 Assert.True(Control<RadioButton>(dialog, "RaCC2").Checked);
                 Click(dialog, "Reset");
                 Assert.False(Control<RadioButton>(dialog, "RdCC1").Checked);
+                // Ra on CC2, then Rp on CC2: Rp is the one choice left on CC1.
+                Control<RadioButton>(dialog, "RaCC2").Checked = true;
+                Control<RadioButton>(dialog, "RpCC2").Checked = true;
+                rpLeftOnCC1 = Control<RadioButton>(dialog, "RpCC1").Enabled && !Control<RadioButton>(dialog, "RaCC1").Enabled;
                 dialog.Close();
             });
             Assert.Equal(0, m_analyzer.TerminationSettingsCC1);
             Assert.Equal(0, m_analyzer.TerminationSettingsCC2);
             Assert.Equal(Res.CCSettingCleared, m_analyzer.StatusLabel.Text);
+            Assert.True(rpLeftOnCC1);
         }
 
         [Fact]
