@@ -49,7 +49,7 @@ namespace FenraNex
         /// </summary>
         private const uint GET_VCONN_POW_MASK = 0x000000E0;//Mask BIT-7,6,5
         private const uint GET_VCONN_REQ_MASK = 0x00000010;
-        private const uint GET_VBUS_REQ_MASK = 0x00000010;
+        private const uint GET_VBUS_REQ_MASK = 0x00000008;
         /// <summary>
         /// Bits 2..0 without a shift, giving 0..7.
         /// </summary>
@@ -107,7 +107,7 @@ namespace FenraNex
             // the 5 W string.
             VConnPower   = ParseAMOVdoVConnPower(data, GET_VCONN_POW_MASK, 5);
             VconnRequired = ParseAMOVdoVConnReq(data, GET_VCONN_REQ_MASK, 4);
-            VbusRequired  = ParseAMOVdoVbusReq(data, GET_VBUS_REQ_MASK, 4);
+            VbusRequired  = ParseAMOVdoVbusReq(data, GET_VBUS_REQ_MASK, 3);
             // No shift is passed because the field already starts at bit 0.
             UsbSignallingSupport = ParseAMOVdoUsbSignal(data, GET_USB_SIGNALLING_MASK);
         }

@@ -441,6 +441,7 @@ namespace FenraNex
                 this.m_dataRole = string.Empty;
                 this.m_pwrRole = string.Empty;
                 this.m_msgName = string.Empty;
+                this.GetMarker();
                 return;
             }
 
@@ -468,8 +469,7 @@ namespace FenraNex
 
             this.GetMsgName();
 
-            // The marker is not read for reset or invalid SOP types because of the early return
-            // above, so it keeps its previous value in that case.
+            // Reset and invalid SOP types read the marker before the early return above.
             this.GetMarker();
 
         }

@@ -73,7 +73,7 @@ namespace FenraNex {
         /// <summary>
         /// Bits 10-19 hold the operating current, or operating power for a battery supply.
         /// </summary>
-        private const uint GET_OPER_CURRENT_MASK = 0x3FFC00;
+        private const uint GET_OPER_CURRENT_MASK = 0xFFC00;
         private const uint GET_GIVEBACK_MASK = 0x8000000;
         private const uint GET_CAP_MISMATCH_MASK = 0x4000000;
         private const uint GET_USB_CAPABLE_MASK = 0x2000000;
@@ -144,8 +144,8 @@ namespace FenraNex {
             Reserved1 = Properties.Resources.Value0;
             ObjPosition =  ((data & GET_OBJ_POSITION_MASK) >> RIGHT_SHIFT_28).ToString();
             
-            // The object position is passed unchanged, so a position of 0 would make the lookup
-            // index ObjPos - 1 wrap around as an unsigned value.
+            // The object position is passed unchanged; one that names no object of the source
+            // capability fails the lookup.
             Success = GetSourceTypeFromPerviousSrcCapability(dataObj, idx, ((data & GET_OBJ_POSITION_MASK) >> RIGHT_SHIFT_28), ref m_pwrSupply);
 
             GiveBackFlag = ParseGiveBackFlag(data, ref m_giveBackData, GET_GIVEBACK_MASK, RIGHT_SHIFT_27);
@@ -192,8 +192,10 @@ namespace FenraNex {
                     // The parser writes the supply type of each object it parses into m_pwrSupply,
                     // and the entry for the requested position then overwrites it through result.
                     m_sourceCapability = new CyParseSrcCapability(dataObj, dataObjCnt, index, ref m_pwrSupply);
-                    // ObjPos is one-based; position 1 maps to element 0. A position beyond the
-                    // parsed object count would go past the end of the array.
+                    // ObjPos is one-based; position 1 maps to element 0. Position 0 and positions
+                    // beyond the parsed object count name no object.
+                    if (ObjPos == 0 || ObjPos > m_sourceCapability.PwrSupply.Length)
+                        return false;
                     result = m_sourceCapability.PwrSupply[ObjPos - 1];
                     return true;
                 }

@@ -121,19 +121,18 @@ namespace FenraNex
             float tempMaxCurr;
             uint batMaxCurr = 0;
             batMaxCurr = ((data & mask) >> shift);
-            // This field is converted with the same times-10-divided-by-1000 scaling and the
-            // ampere unit string used by the current fields. Example: raw 100 gives 1, shown as a
+            // This field holds power in 250 mW units. Example: raw 100 gives 25 W, shown as a
             // whole number.
-            tempMaxCurr = batMaxCurr * 10;
+            tempMaxCurr = batMaxCurr * 250;
             tempMaxCurr = (tempMaxCurr / 1000);
             /*Check if its not a flouting number*/
             if ((tempMaxCurr % 1) == 0)
             {
-                strMaxBatteryCurr = batMaxCurr + Resources.OpenBraces + tempMaxCurr + Resources.Amph + Resources.CloseBraces;
+                strMaxBatteryCurr = batMaxCurr + Resources.OpenBraces + tempMaxCurr + Resources.Watt + Resources.CloseBraces;
             }
             else
             {
-                strMaxBatteryCurr = batMaxCurr + Resources.OpenBraces + string.Format(Resources.Precision2Digit, tempMaxCurr) + Resources.Amph + Resources.CloseBraces;
+                strMaxBatteryCurr = batMaxCurr + Resources.OpenBraces + string.Format(Resources.Precision2Digit, tempMaxCurr) + Resources.Watt + Resources.CloseBraces;
             }
             return strMaxBatteryCurr;
         }

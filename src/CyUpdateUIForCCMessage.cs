@@ -942,15 +942,10 @@ namespace FenraNex
                                                         CyParseVDMDiscoverIdentity discoverIdentity)
         {
             CyVDMElement element = (CyVDMElement)(byte)idx;
-            // Starts at 0 on every call. The cable/AMA branch below only looks at what was set in
-            // this same call.
-            uint prodTypeValue = 0;
             switch (element)
             {
                 case CyVDMElement.VDM_ID_HEADER:
                     UpdateUiVDMIDHeader(dgv, discoverIdentity.DiscoverIDHeader);
-		            // Cast to byte so it can be compared with the byte values of CyProdType.
-		            prodTypeValue = (byte)discoverIdentity.DiscoverIDHeader.ProdTypeValue;
                     break;
 
                 case CyVDMElement.VDM_CERT_STAT_VDO:
@@ -962,14 +957,14 @@ namespace FenraNex
                     break;
 
                 case CyVDMElement.VDM_CABLE_AMA_VDO:
-                    // Passive and active cables share one VDO layout, and AMA has its own. Other
+                    // Passive and active cables share one VDO layout, and AMA has its own; the
+                    // parser made the one that the ID header's product type names. Other
                     // product types add no rows for this object.
-                    if (prodTypeValue == (byte)CyProdType.PROD_TYPE_PASSIVE_CABLE ||
-                        prodTypeValue == (byte)CyProdType.PROD_TYPE_ACTIVE_CABLE )
+                    if (discoverIdentity.CableVDO != null)
                     {
                         UpdateUiVDMCableVDO(dgv, discoverIdentity.CableVDO);
                     }
-                    else if(prodTypeValue == (byte)CyProdType.PROD_TYPE_AMA)
+                    else if (discoverIdentity.AMAVDO != null)
                     {
                         UpdateUiVDMAMAVDO(dgv, discoverIdentity.AMAVDO);
                     }
@@ -1139,8 +1134,7 @@ namespace FenraNex
         }
 
         /// <summary>
-        /// Writes the HPD state value. Its label cell is set to the row object itself, not to a
-        /// resource string.
+        /// Writes the HPD state value under its label.
         /// </summary>
         static private void UpdateUiDPStatusHPDState(DataGridView dgv,
                                                      CyParseDisplayPortStatus displayPortStatus)
@@ -1149,7 +1143,7 @@ namespace FenraNex
 
             rowD.DefaultCellStyle.BackColor = DATAGRID_BACK_COLOR;
             rowD.Cells[0].Style.Font = ValueColumnFont;
-            rowD.Cells[0].Value = rowD;
+            rowD.Cells[0].Value = CCGxProAnalyzer.Properties.Resources.HPDStateBits;
             rowD.Cells[1].Value = displayPortStatus.HPDState;
             dgv.Rows.Add(rowD);
         }
@@ -1939,7 +1933,7 @@ namespace FenraNex
             row1.DefaultCellStyle.BackColor = DATAGRID_BACK_COLOR;
             row1.Cells[0].Style.Font = ValueColumnFont;
             row1.Cells[0].Value = CCGxProAnalyzer.Properties.Resources.MaxVoltBits;
-            row1.Cells[1].Value = sinkBattery.MinVolt;
+            row1.Cells[1].Value = sinkBattery.MaxVolt;
             dgv.Rows.Add(row1);
 
             DataGridViewRow row2 = (DataGridViewRow)dgv.Rows[0].Clone();
@@ -1947,7 +1941,7 @@ namespace FenraNex
             row2.DefaultCellStyle.BackColor = DATAGRID_BACK_COLOR;
             row2.Cells[0].Style.Font = ValueColumnFont;
             row2.Cells[0].Value = CCGxProAnalyzer.Properties.Resources.MinVoltBits;
-            row2.Cells[1].Value = sinkBattery.MaxVolt;
+            row2.Cells[1].Value = sinkBattery.MinVolt;
             dgv.Rows.Add(row2);
 
             DataGridViewRow row3 = (DataGridViewRow)dgv.Rows[0].Clone();

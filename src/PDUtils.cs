@@ -46,11 +46,9 @@ namespace FenraNex
                 return m_svidUpperIndex;
             }
         }
-        private UInt32 m_svidIndex;
-
         /// <summary>
-        /// The dp and svidIndex arguments are not read here. The running index is this instance's
-        /// own field, which starts at zero for each new object.
+        /// The dp argument is not read here. svidIndex is the caller's running index, which
+        /// carries on from one data object to the next.
         /// </summary>
         public CyParseVDMDiscoverSVID(UInt32 data, UInt32 dp, ref UInt32 svidIndex)
         {
@@ -60,10 +58,10 @@ namespace FenraNex
             // snapshot is taken before its parse call, because that call advances the shared
             // counter. The first SVID gets the counter's value on entry and the second gets one
             // more.
-            m_svidLowerIndex = m_svidIndex;
-            SVIDLower = ParseSVIDLower(data, ref m_svidIndex, GET_LOWER_SVID_MASK, RIGHT_SHIFT_16);
-            m_svidUpperIndex = m_svidIndex;
-            SVIDUpper = ParseSVIDUpper(data, ref m_svidIndex, GET_UPPER_SVID_MASK);
+            m_svidLowerIndex = svidIndex;
+            SVIDLower = ParseSVIDLower(data, ref svidIndex, GET_LOWER_SVID_MASK, RIGHT_SHIFT_16);
+            m_svidUpperIndex = svidIndex;
+            SVIDUpper = ParseSVIDUpper(data, ref svidIndex, GET_UPPER_SVID_MASK);
         }
         /// <summary>
         /// Returns the half-word selected by mask and shift as hex text, and increments the index
@@ -376,7 +374,7 @@ namespace FenraNex
 
         public CyParseCertStatVDO(UInt32 data)
         {
-            Item = CCGxProAnalyzer.Properties.Resources.ProdVDO;
+            Item = CCGxProAnalyzer.Properties.Resources.CertStatVDO;
             Value = CCGxProAnalyzer.Properties.Resources.HexString + data.ToString(CCGxProAnalyzer.Properties.Resources.HexConversion);
             Reserved = CCGxProAnalyzer.Properties.Resources.Value0;
             TestID = ParseCertStatVDOTestID(data);

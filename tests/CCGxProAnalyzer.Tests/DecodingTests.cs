@@ -166,6 +166,26 @@ namespace CCGxProAnalyzer.Tests
             Assert.Contains(details, d => d.StartsWith(Res.ReqDataObj + "1"));
             Assert.Contains(details, d => d.StartsWith(Res.ObjPosiBits) && d.EndsWith("1"));
             Assert.Contains(details, d => d.StartsWith(Res.OpeCurrentReq10mABits) && d.Contains("3") && d.Contains(Res.Amph));
+
+            // Position 3 of a two-object Source Capabilities names no object.
+            using (DataGridView grid = new DataGridView())
+            {
+                grid.Columns.Add("Item", "Item");
+                grid.Columns.Add("Value", "Value");
+                List<uint[]> records = new List<uint[]> { Record(1, RECEIVED_OK | SOURCE_CAP, 0x0001912C, 0x0002D12C), Record(2, RECEIVED_OK | REQUEST, 0x3004B12C) };
+                Assert.Equal(new[] { Res.RequestError }, Dialogs(() => CyParsePDMessage.ParseAndUpdateDataObjForDetailedView(grid, records, 1)));
+            }
+        }
+
+        [Fact]
+        public void BatteryObjectsShowPowerAndVoltagesUnderTheirLabels()
+        {
+            // Battery: 20 V maximum, 5 V minimum, 100 x 250 mW.
+            const uint BATTERY = 0x59019064;
+            Assert.Contains(Res.MaxAllowablePowerBits + " = 100 (25" + Res.Watt + ")", Details(Record(1, RECEIVED_OK | 0x1161, BATTERY)));
+            List<string> sink = Details(Record(1, RECEIVED_OK | 0x1044, BATTERY));
+            Assert.Contains(Res.MaxVoltBits + " = 400 (20" + Res.Volt + ")", sink);
+            Assert.Contains(Res.MinVoltBits + " = 100 (5" + Res.Volt + ")", sink);
         }
 
         [Fact]
@@ -184,6 +204,29 @@ namespace CCGxProAnalyzer.Tests
             Assert.Contains(details, d => d.Contains(Res.VDMHeder));
             Assert.Contains(details, d => d.Contains(Res.StructuredVDM));
             Assert.Contains(details, d => d.Contains(Res.DiscoverID));
+        }
+
+        [Fact]
+        public void DiscoverIdentityShowsEachObjectOfACableOrAnAma()
+        {
+            // ACK with ID header, cert stat, product and cable or AMA VDO.
+            List<string> cable = Details(Record(1, RECEIVED_OK | SOP_PRIME | 0x564F, 0xFF008041, 0x18000000, 0x00000007, 0x12340000, 0));
+            Assert.Single(cable, d => d.Contains(Res.ProdVDO));
+            Assert.Single(cable, d => d.StartsWith(Res.CertStatVDO));
+            Assert.Contains(cable, d => d.StartsWith(Res.CableVDO));
+
+            // AMA VDO with VBUS required and VCONN not.
+            List<string> ama = Details(Record(1, RECEIVED_OK | 0x504F, 0xFF008041, 0x28000000, 0, 0x12340000, 0x00000008));
+            Assert.Contains(Res.VBusReq + " = " + Res.YES, ama);
+            Assert.Contains(Res.VConnReq + " = " + Res.NO, ama);
+        }
+
+        [Fact]
+        public void DiscoverSvidsNumbersTheSvidsAcrossObjects()
+        {
+            List<string> details = Details(Record(1, RECEIVED_OK | 0x304F, 0xFF008042, 0x12345678, 0x9ABC0000));
+            Assert.Contains(details, d => d.StartsWith(Res.SVIDString + "2" + Res.SVIDLower));
+            Assert.Contains(details, d => d.StartsWith(Res.SVIDString + "3" + Res.SVIDUpper));
         }
 
         [Fact]
