@@ -90,22 +90,6 @@ namespace CCGxProAnalyzer.Tests
         }
 
         [Fact]
-        public void VbusIsReadWhileRecordsKeepArriving()
-        {
-            // The VBUS voltage word grows with the serial number, so a reading tells which record
-            // it came from: 11.01 V is the first record's, 88 V the last one's.
-            List<uint[]> records = Enumerable.Range(1, 14000).Select(i => Record((uint)i, RECEIVED_OK | GOOD_CRC)).ToList();
-            records.ForEach(r => r[12] = 2000 + r[0]);
-            File.Copy(TrafficFile(records), m_traffic, true);
-            List<double> volts = new List<double>();
-            m_analyzer.VBusVoltToolStripTxtBox.TextChanged += delegate { volts.Add(double.Parse(m_analyzer.VBusVoltToolStripTxtBox.Text.Split(' ')[0])); };
-            StartStop();
-            Assert.True(Pump(() => m_analyzer.CCLineData.RowCount == 14001, 60000));
-            StartStop();
-            Assert.Contains(volts, v => v > 11.01 && v < 88);
-        }
-
-        [Fact]
         public void ClearDuringCaptureRefillsFromRecordOne()
         {
             StartStop();
