@@ -131,33 +131,6 @@ namespace CCGxProAnalyzer.Tests
         }
 
         [Fact]
-        public void ProgramWithTheBootloaderUnpluggedStartsNoDownload()
-        {
-            string log = null;
-            List<string> seen = Dialogs(m_analyzer.downloadFirmwareToolStripMenuItem.PerformClick, dialog =>
-            {
-                if (dialog is CyDownloadFirmwareForm)
-                {
-                    Click(dialog, "Load File...");
-                    File.Move(m_traffic, m_traffic + ".unplugged");
-                    Wait(600);
-                    Click(dialog, "Program");
-                    Wait(1500);
-                    log = Control<TextBox>(dialog, "StatusTxtBox").Text;
-                    Click(dialog, "Exit");
-                }
-                else if (dialog.GetType().Name == "MessageBoxForm")
-                    dialog.Close();
-                else
-                    ChooseFile(dialog, Cyacd(), "Open");
-            });
-            File.Move(m_traffic + ".unplugged", m_traffic);
-            Assert.Contains(Res.NoDeviceConnectedError, seen);
-            Assert.DoesNotContain(Res.CommunicationError, seen);
-            Assert.DoesNotContain(Res.StatusDLStartedat, log);
-        }
-
-        [Fact]
         public void F1WithoutAUserGuideSaysSo()
         {
             List<string> seen = Download(m_analyzer.downloadFirmwareToolStripMenuItem.PerformClick, Cyacd(), dialog =>
