@@ -26,7 +26,7 @@ namespace FenraNex
         /// Sixteen 32-bit words make up one 64-byte bulk record.
         /// </summary>
         private const int CY_IN_WORDS = 16;        // 8K PD streaming buffer IN
-        private const uint VBUS_CURRENT_THERSHOLD = 2048;
+        private const uint VBUS_CURRENT_THRESHOLD = 2048;
         private const uint VBUS_CURRENT_DIVISOR = 360;
         private const int VBUS_VOLT_VALUE_DIVIDER_VALUE = 11;
         private const int VBUS_VOLT_VALUE_DIVISOR = 2;
@@ -313,7 +313,7 @@ namespace FenraNex
 
                         // Gets the time of the previous VBUS read, so VBUS is read about every
                         // 500 ms however often records arrive.
-                        GetDataFromInterruprEp(previousTime);
+                        GetDataFromInterruptEp(previousTime);
 
                         if ((DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond) - previousTime > 500)
                             previousTime = DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
@@ -343,11 +343,11 @@ namespace FenraNex
         }
 
         /// <summary>
-        /// GetDataFromInterruprEp method will read 4 bytes of VBUS votlage and 
+        /// GetDataFromInterruptEp method will read 4 bytes of VBUS voltage and 
         /// current information from InInterruptEP
         /// </summary>
         /// <param name="previousTime">Read current after 500ms from previous Time.</param>
-        private void GetDataFromInterruprEp(long previousTime)
+        private void GetDataFromInterruptEp(long previousTime)
         {
             int inInterruptDataLength = CY_IN_INTERRUPT_XFERSIZE;
             if ((DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond) - previousTime > 500)
@@ -361,26 +361,26 @@ namespace FenraNex
                     return;
                 }
 
-                int Voltage, MaxCurrent;
+                int Current, Voltage;
 
                 // Same 4-byte layout and scaling as in FenraNexVBUSInfo: the first word is
                 // scaled as current and the second as voltage.
-                Voltage = (m_inInterruptData[0]) | (m_inInterruptData[1] << 8);
-                MaxCurrent = (m_inInterruptData[2]) | (m_inInterruptData[3] << 8);
+                Current = (m_inInterruptData[0]) | (m_inInterruptData[1] << 8);
+                Voltage = (m_inInterruptData[2]) | (m_inInterruptData[3] << 8);
 
                 double CurrentRes;
-                if (Voltage < VBUS_CURRENT_THERSHOLD)
+                if (Current < VBUS_CURRENT_THRESHOLD)
                 {
-                    CurrentRes = -((VBUS_CURRENT_THERSHOLD - Voltage) 
+                    CurrentRes = -((VBUS_CURRENT_THRESHOLD - Current) 
                                     / (double)VBUS_CURRENT_DIVISOR);
                 }
                 else
                 {
-                    CurrentRes = (Voltage - VBUS_CURRENT_THERSHOLD) 
+                    CurrentRes = (Current - VBUS_CURRENT_THRESHOLD) 
                                     / (double)VBUS_CURRENT_DIVISOR;
                 }
 
-                double VoltRes = (MaxCurrent * VBUS_VOLT_VALUE_DIVIDER_VALUE) 
+                double VoltRes = (Voltage * VBUS_VOLT_VALUE_DIVIDER_VALUE) 
                                     / VBUS_VOLT_VALUE_DIVISOR / 1000.0;
                 m_analyzer.BeginInvoke(new MethodInvoker(() =>
                 {

@@ -120,7 +120,7 @@ namespace FenraNex
         private const uint DR_PR_MASK = 1;
         private const uint OBJ_MASK = 7;
         private const uint SOP_TYPE_MASK = 7;
-        private const uint VBUS_CURRENT_THERSHOLD = 0x00000800;
+        private const uint VBUS_CURRENT_THRESHOLD = 0x00000800;
         private const uint VBUS_CURRENT_DIVISOR = 360;
         private const int VBUS_VOLT_VALUE_DIVIDER_VALUE = 11;
         private const int VBUS_VOLT_VALUE_DIVISOR = 2;
@@ -244,15 +244,15 @@ namespace FenraNex
             // Raw current is an offset reading centred on 0x800 (2048) and scaled by 360 per unit,
             // so values below the centre are negative; for example 2408 gives (2408 - 2048) / 360
             // = 1.0 and 1688 gives -1.0.
-            if (this.m_vbusCurrent < (int)VBUS_CURRENT_THERSHOLD)
+            if (this.m_vbusCurrent < (int)VBUS_CURRENT_THRESHOLD)
             {
                 // The subtraction is done in unsigned arithmetic, in the order that keeps it
                 // non-negative, and then negated as a double, so it does not wrap.
-                current = -1 * ((double)(VBUS_CURRENT_THERSHOLD - this.m_vbusCurrent) / VBUS_CURRENT_DIVISOR);
+                current = -1 * ((double)(VBUS_CURRENT_THRESHOLD - this.m_vbusCurrent) / VBUS_CURRENT_DIVISOR);
             }
             else
             {
-                current = (double)(this.m_vbusCurrent - VBUS_CURRENT_THERSHOLD) / VBUS_CURRENT_DIVISOR;
+                current = (double)(this.m_vbusCurrent - VBUS_CURRENT_THRESHOLD) / VBUS_CURRENT_DIVISOR;
             }
             // The result is rounded to two decimal places before it is turned into text.
             return Math.Round(current, 2).ToString();

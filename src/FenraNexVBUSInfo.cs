@@ -23,7 +23,7 @@ namespace FenraNex
         /// Raw reading at which the current is zero; readings below it give negative current,
         /// readings above it positive current.
         /// </summary>
-        private const uint VBUS_CURRENT_THERSHOLD = 2048;
+        private const uint VBUS_CURRENT_THRESHOLD = 2048;
         /// <summary>
         /// Raw counts per ampere: a reading of 2768 gives (2768 - 2048) / 360 = 2.0 A.
         /// </summary>
@@ -260,26 +260,26 @@ namespace FenraNex
                             break;
                         }
 
-                        int Voltage, MaxCurrent;
+                        int Current, Voltage;
 
-                        // Both fields are 16-bit little-endian. The first word is scaled as
-                        // current and the second as voltage, whatever the local names say.
-                        Voltage = (m_inInterruptData[0]) | (m_inInterruptData[1] << 8);
-                        MaxCurrent = (m_inInterruptData[2]) | (m_inInterruptData[3] << 8);
+                        // Both fields are 16-bit little-endian: the first word is the current and
+                        // the second the voltage.
+                        Current = (m_inInterruptData[0]) | (m_inInterruptData[1] << 8);
+                        Voltage = (m_inInterruptData[2]) | (m_inInterruptData[3] << 8);
 
                         double CurrentRes;
-                        if (Voltage < VBUS_CURRENT_THERSHOLD)
+                        if (Current < VBUS_CURRENT_THRESHOLD)
                         {
                             // Subtraction is done in uint and must stay inside this branch, where
                             // the threshold is larger, so it cannot wrap.
-                            CurrentRes = -((VBUS_CURRENT_THERSHOLD - Voltage) / (double)VBUS_CURRENT_DIVISOR);
+                            CurrentRes = -((VBUS_CURRENT_THRESHOLD - Current) / (double)VBUS_CURRENT_DIVISOR);
                         }
                         else
                         {
-                            CurrentRes = (Voltage - VBUS_CURRENT_THERSHOLD) / (double)VBUS_CURRENT_DIVISOR;
+                            CurrentRes = (Current - VBUS_CURRENT_THRESHOLD) / (double)VBUS_CURRENT_DIVISOR;
                         }
 
-                        double VoltRes = (MaxCurrent * VBUS_VOLT_VALUE_DIVIDER_VALUE) 
+                        double VoltRes = (Voltage * VBUS_VOLT_VALUE_DIVIDER_VALUE) 
                                          / VBUS_VOLT_VALUE_DIVISOR / 1000.0;
 
                         // BeginInvoke is used because controls may only be touched on the UI
@@ -287,14 +287,14 @@ namespace FenraNex
                         m_analyzer.BeginInvoke(new MethodInvoker(() =>
                         {
                             m_analyzer.VBusVoltToolStripTxtBox.Text = Math.Round(VoltRes, 2) 
-                                                                      + " V";
+                                                                      + Resources.VoltWithSpace;
 
                             // At 1 V or less the bus is treated as unpowered and the current shows
                             // as the zero text, not as offset noise.
                             if (VoltRes > 1)
                             {
                                 m_analyzer.VBusCurrentToolStripTxtBox.Text = Math.Round(CurrentRes, 2) 
-                                                                             + " A";
+                                                                             + Resources.AmphWithSapce;
                             }
                             else
                             {
