@@ -82,13 +82,11 @@ namespace FenraNex
         /// <returns> False if device is not in bootloader mode</returns>
         public bool isBootLoaderDeviceConnected()
         {
-            int numDevices;
             USBDeviceList myUSBHidDevices = new USBDeviceList(CyConst.DEVICES_HID);
-            numDevices = myUSBHidDevices.Count;
             // The indexer picks the device by VID and PID; null means no bootloader device is
             // present.
-            CyHidDevice hPtr = myUSBHidDevices[CY_VID, CY_HID_PID] as CyHidDevice;
-            if (null != hPtr)
+            CyHidDevice bootloaderDevice = myUSBHidDevices[CY_VID, CY_HID_PID] as CyHidDevice;
+            if (null != bootloaderDevice)
             {
                 return true;
             }

@@ -65,8 +65,8 @@ namespace FenraNex
                     delegate
                     {
                         m_analyzer.CCLineData.SuspendLayout();
-                        int countT = 500;
-                        while (countT-- > 0)
+                        int passes = 500;
+                        while (passes-- > 0)
                         {
                             while (m_analyzer.DataGridListCount > 0)
                             {
@@ -109,8 +109,8 @@ namespace FenraNex
         /// </summary>
         private void AddParsedDataInGrid()
         {
-            const int COLUMN24_VALUE = 1;      //Captured CC Line data OK Bit
-            const int COLUMN26_VALUE = 5;      //Captured CC Line data Packet is DPF or not
+            const int STATUS_INDEX = 1;      //Captured CC Line data OK Bit
+            const int DATA_ROLE_INDEX = 5;   //Captured CC Line data Packet is DFP or not
             string[] msg = null;
 
             m_scrollBarSet = false; //Display recently added packet
@@ -140,9 +140,9 @@ namespace FenraNex
                 // Rows that are not OK are painted as errors; OK rows are painted as
                 // downstream-port only when column 5 holds the DFP string, and otherwise keep the
                 // default background.
-                if (msg[COLUMN24_VALUE] == CCGxProAnalyzer.Properties.Resources.OK)   //Data Packet is OK or not
+                if (msg[STATUS_INDEX] == CCGxProAnalyzer.Properties.Resources.OK)   //Data Packet is OK or not
                 {
-                    if (msg[COLUMN26_VALUE] == CCGxProAnalyzer.Properties.Resources.DfpString)   //Data packet is DFP or not
+                    if (msg[DATA_ROLE_INDEX] == CCGxProAnalyzer.Properties.Resources.DfpString)   //Data packet is DFP or not
                     {
                         row.DefaultCellStyle.BackColor = DFP_BACK_COLOR;
                     }

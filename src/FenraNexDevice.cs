@@ -210,7 +210,7 @@ namespace FenraNex
             m_outData[3] = 0;     //Reserved
 
             //Out XFER
-            xferCount = (int)CY_OUT_XFERSIZE;
+            xferCount = CY_OUT_XFERSIZE;
 
             //Send start command to EZ-PD
             retValue = m_outEndpoint.XferData(ref m_outData, ref xferCount);
@@ -296,12 +296,12 @@ namespace FenraNex
                 //Check whether the device is setup
                 if (SetupDevice())
                 {
-                    UpdateStatus((CCGxProAnalyzer.Properties.Resources.StatusDevConnected));
+                    UpdateStatus(CCGxProAnalyzer.Properties.Resources.StatusDevConnected);
                     return true;
                 }
                 else
                 {
-                    UpdateStatus((CCGxProAnalyzer.Properties.Resources.StatusDevDisconnected));
+                    UpdateStatus(CCGxProAnalyzer.Properties.Resources.StatusDevDisconnected);
                     return false;
                 }
             }
@@ -441,26 +441,26 @@ namespace FenraNex
         //To get Hardware version
         byte GetHWVersion()
         {
-            byte[] cmdBuf = new byte[64];
+            byte[] cmdBuf = new byte[CY_OUT_XFERSIZE];
             int xferCount;
             bool returnValue;
-            int bytesRead =(int) CY_NUM_OF_BYTES;
+            int bytesRead = CY_NUM_OF_BYTES;
 
             cmdBuf[0] = DEVICE_REQUEST_COMMAND_GET_HW_VERSION;
             cmdBuf[1] = 0;
             cmdBuf[2] = 0;
             cmdBuf[3] = 0;
 
-            xferCount = (int) CY_OUT_XFERSIZE;
+            xferCount = CY_OUT_XFERSIZE;
             //Write out the command
             returnValue = m_analyzer.Device.BulkOutEp.XferData(ref cmdBuf, ref xferCount);
             if ((returnValue == true) && (xferCount == CY_OUT_XFERSIZE))
             {
                 //get hw number
                 byte[] bytes = new byte[bytesRead];
-                int bytesRead1 = (int)CY_NUM_OF_BYTES;
+                int readLength = CY_NUM_OF_BYTES;
 
-                if (m_analyzer.Device.BulkInEp.XferData(ref bytes, ref bytesRead1) == true)
+                if (m_analyzer.Device.BulkInEp.XferData(ref bytes, ref readLength) == true)
                 {
                     return bytes[0];  //return HW version 
                 }
@@ -504,7 +504,7 @@ namespace FenraNex
             m_outData[2] = 0;     //Reserved
             m_outData[3] = 0;     //Reserved
 
-            xferCount = (int)CY_OUT_XFERSIZE;
+            xferCount = CY_OUT_XFERSIZE;
 
             //Send stop command to CC Debug Device
             if (m_outEndpoint.XferData(ref m_outData, ref xferCount))
