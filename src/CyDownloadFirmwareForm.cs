@@ -35,16 +35,16 @@ namespace FenraNex
       
     private Thread m_firmwareDownloadThread = null;
 
-    private bool m_cyacd_found = false;
+    private bool m_cyacdFound = false;
 
     //Parameters declaration
-    private string m_ChosenFileCyacd = String.Empty;
+    private string m_chosenFileCyacd = String.Empty;
     private Bootloader_Utils.CyBtldr_CommunicationsData m_commData = new Bootloader_Utils.CyBtldr_CommunicationsData();
     private int m_lines = 0;
     private double m_progressBarProgress = 0.0;
     private double m_progressBarStepSize = 0.0;
 
-    private ToolStripLabel m_stausLabel;
+    private ToolStripLabel m_statusLabel;
 
     private enum CyBootloadAction
          {
@@ -155,7 +155,7 @@ namespace FenraNex
     {
       InitializeComponent();
       m_usbHIDDevices = new USBDeviceList(CyConst.DEVICES_HID);
-      m_stausLabel = label;
+      m_statusLabel = label;
       m_firmwareDownloadThread = null;
       m_usbHIDDevices.DeviceAttached += new EventHandler(usbHIDDevices_DeviceAttached);
       m_usbHIDDevices.DeviceRemoved += new EventHandler(usbHIDDevices_DeviceRemoved);
@@ -219,12 +219,12 @@ namespace FenraNex
 				m_bootloaderHIDDevice = m_usbHIDDevices[CY_VID, CY_HID_PID] as CyHidDevice;
 				if (m_bootloaderHIDDevice != null)
 				{
-					m_stausLabel.Text = CCGxProAnalyzer.Properties.Resources.StatusBootloaderHIDDev + CY_VID.ToString(CCGxProAnalyzer.Properties.Resources.HexConversion) + CCGxProAnalyzer.Properties.Resources.CommaWith0X + CY_HID_PID.ToString(CCGxProAnalyzer.Properties.Resources.HexConversion) + CCGxProAnalyzer.Properties.Resources.StatusBootloaderHIDBootloader;
+					m_statusLabel.Text = CCGxProAnalyzer.Properties.Resources.StatusBootloaderHIDDev + CY_VID.ToString(CCGxProAnalyzer.Properties.Resources.HexConversion) + CCGxProAnalyzer.Properties.Resources.CommaWith0X + CY_HID_PID.ToString(CCGxProAnalyzer.Properties.Resources.HexConversion) + CCGxProAnalyzer.Properties.Resources.StatusBootloaderHIDBootloader;
 					isDeviceConnected = true;
 				}
 				else
 				{
-					m_stausLabel.Text = CCGxProAnalyzer.Properties.Resources.StatusNoBootloaderDevConnected;
+					m_statusLabel.Text = CCGxProAnalyzer.Properties.Resources.StatusNoBootloaderDevConnected;
 					isDeviceConnected = false;
 				}
 				return isDeviceConnected;
@@ -252,7 +252,7 @@ namespace FenraNex
       {
         StatusTxtBox.AppendText(CCGxProAnalyzer.Properties.Resources.StatusDeviceInHdx + CY_VID.ToString(CCGxProAnalyzer.Properties.Resources.HexConversion) + CCGxProAnalyzer.Properties.Resources.CommaWith0X + CY_HID_PID.ToString(CCGxProAnalyzer.Properties.Resources.HexConversion) + CCGxProAnalyzer.Properties.Resources.StatusConnectedString + CCGxProAnalyzer.Properties.Resources.NewLineString);
         StatusTxtBox.AppendText(CCGxProAnalyzer.Properties.Resources.StatusDevInBootloaderMode + CCGxProAnalyzer.Properties.Resources.NewLineString);
-        m_stausLabel.Text = CCGxProAnalyzer.Properties.Resources.StatusBootloaderHIDDev + CY_VID.ToString(CCGxProAnalyzer.Properties.Resources.HexConversion) + CCGxProAnalyzer.Properties.Resources.CommaWith0X + CY_HID_PID.ToString(CCGxProAnalyzer.Properties.Resources.HexConversion) + CCGxProAnalyzer.Properties.Resources.StatusBootloaderHIDBootloader;
+        m_statusLabel.Text = CCGxProAnalyzer.Properties.Resources.StatusBootloaderHIDDev + CY_VID.ToString(CCGxProAnalyzer.Properties.Resources.HexConversion) + CCGxProAnalyzer.Properties.Resources.CommaWith0X + CY_HID_PID.ToString(CCGxProAnalyzer.Properties.Resources.HexConversion) + CCGxProAnalyzer.Properties.Resources.StatusBootloaderHIDBootloader;
         FileLoad.Enabled = true;
       }
       else
@@ -279,15 +279,15 @@ namespace FenraNex
 
       if (openFileDialog1.ShowDialog() == DialogResult.OK)
       {
-        m_ChosenFileCyacd = openFileDialog1.FileName;
-        StatusTxtBox.AppendText(CCGxProAnalyzer.Properties.Resources.StatusFwFile + m_ChosenFileCyacd + CCGxProAnalyzer.Properties.Resources.NewLineString);
-        m_stausLabel.Text = CCGxProAnalyzer.Properties.Resources.StatusFwFileSelection + m_ChosenFileCyacd + CCGxProAnalyzer.Properties.Resources.Dot;
+        m_chosenFileCyacd = openFileDialog1.FileName;
+        StatusTxtBox.AppendText(CCGxProAnalyzer.Properties.Resources.StatusFwFile + m_chosenFileCyacd + CCGxProAnalyzer.Properties.Resources.NewLineString);
+        m_statusLabel.Text = CCGxProAnalyzer.Properties.Resources.StatusFwFileSelection + m_chosenFileCyacd + CCGxProAnalyzer.Properties.Resources.Dot;
         // The count of rows to program is taken as the file's line count minus one, so the first
         // line is left out. For a 501-line file, m_lines is 500 and each row advances the bar by
         // 0.2. A file with one line gives m_lines 0, and the step size becomes infinity.
-        m_lines = (File.ReadAllLines(m_ChosenFileCyacd).Length - 1);
+        m_lines = (File.ReadAllLines(m_chosenFileCyacd).Length - 1);
         m_progressBarStepSize = 100d / m_lines;
-        m_cyacd_found = true;
+        m_cyacdFound = true;
         this.Program.Enabled = true;
       }
     }
@@ -318,16 +318,16 @@ namespace FenraNex
       // A silicon ID of zero is passed on as null. The shift below keeps only the low six bytes of
       // the big-endian eight-byte value, which moves them to the front of the array.
       long siliconID = Int64.Parse("000000000000", System.Globalization.NumberStyles.HexNumber);
-      byte[] bSiliconeID = BitConverter.GetBytes(siliconID);
+      byte[] siliconIdBytes = BitConverter.GetBytes(siliconID);
       int index;
-      Array.Reverse(bSiliconeID);
+      Array.Reverse(siliconIdBytes);
       if (siliconID == 0)
-        bSiliconeID = null;
+        siliconIdBytes = null;
       else
       {
         for (index = 0; index < 6; index++)
         {
-          bSiliconeID[index] = bSiliconeID[index + 2];
+          siliconIdBytes[index] = siliconIdBytes[index + 2];
         }
       }
       // The UI checks run on the UI thread while this thread waits, and a failed check ends the
@@ -335,16 +335,16 @@ namespace FenraNex
       bool readyToProgram = false;
       this.Invoke((MethodInvoker)delegate
       {
-        if (m_cyacd_found == false)
+        if (m_cyacdFound == false)
         {
-          m_stausLabel.Text = CCGxProAnalyzer.Properties.Resources.StatusNoFileChosen;
+          m_statusLabel.Text = CCGxProAnalyzer.Properties.Resources.StatusNoFileChosen;
           this.Program.Enabled = false;
           MessageBox.Show(CCGxProAnalyzer.Properties.Resources.NoFileSelectedError, CCGxProAnalyzer.Properties.Resources.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
           return;
         }
         if (GetHidDevice() == false)
         {
-          m_stausLabel.Text = CCGxProAnalyzer.Properties.Resources.StautsNoDevConnected;
+          m_statusLabel.Text = CCGxProAnalyzer.Properties.Resources.StautsNoDevConnected;
           StatusTxtBox.AppendText(CCGxProAnalyzer.Properties.Resources.StautsNoDevConnected + CCGxProAnalyzer.Properties.Resources.NewLineString);
           this.Program.Enabled = false;
           MessageBox.Show(CCGxProAnalyzer.Properties.Resources.NoDeviceConnectedError, CCGxProAnalyzer.Properties.Resources.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -352,46 +352,46 @@ namespace FenraNex
         }
         readyToProgram = true;
         DateTime saveNow = DateTime.Now;
-        string time_var = saveNow.ToString();
-        StatusTxtBox.AppendText(CCGxProAnalyzer.Properties.Resources.StatusDLStartedat + time_var + CCGxProAnalyzer.Properties.Resources.NewLineString);
-        m_stausLabel.Text = CCGxProAnalyzer.Properties.Resources.StatusDownloadingFw;
+        string timeText = saveNow.ToString();
+        StatusTxtBox.AppendText(CCGxProAnalyzer.Properties.Resources.StatusDLStartedat + timeText + CCGxProAnalyzer.Properties.Resources.NewLineString);
+        m_statusLabel.Text = CCGxProAnalyzer.Properties.Resources.StatusDownloadingFw;
       });
       if (!readyToProgram)
         return;
-      CyReturnCodes local_status = CyReturnCodes.CYRET_SUCCESS;
-      Bootloader_Utils.CyBtldr_ProgressUpdate d = null;
+      CyReturnCodes status = CyReturnCodes.CYRET_SUCCESS;
+      Bootloader_Utils.CyBtldr_ProgressUpdate progressUpdate = null;
       try
       {
-        d = new Bootloader_Utils.CyBtldr_ProgressUpdate(ProgressUpdate);
-        local_status = (CyReturnCodes)Bootloader_Utils.CyBtldr_Program(m_ChosenFileCyacd, bSiliconeID, arrayId, ref m_commData, d);
+        progressUpdate = new Bootloader_Utils.CyBtldr_ProgressUpdate(ProgressUpdate);
+        status = (CyReturnCodes)Bootloader_Utils.CyBtldr_Program(m_chosenFileCyacd, siliconIdBytes, arrayId, ref m_commData, progressUpdate);
 
       }
       catch (Exception)
       {
         // The failure branch below shows the failure message and sets the failed status.
-        local_status = CyReturnCodes.CYRET_ERR_DEVICE;
+        status = CyReturnCodes.CYRET_ERR_DEVICE;
       }
       this.BeginInvoke((MethodInvoker)delegate
          {
            DateTime saveNow = DateTime.Now;
-           if (local_status == CyReturnCodes.CYRET_SUCCESS)
+           if (status == CyReturnCodes.CYRET_SUCCESS)
            {
-             string time_var = saveNow.ToString();
-             StatusTxtBox.AppendText(CCGxProAnalyzer.Properties.Resources.StatusDownloadSuccess + CCGxProAnalyzer.Properties.Resources.NewLineString + CCGxProAnalyzer.Properties.Resources.StatusDownloadEndat + time_var + CCGxProAnalyzer.Properties.Resources.NewLineString);
-             m_stausLabel.Text = CCGxProAnalyzer.Properties.Resources.StatusDownloadSuccess;
+             string timeText = saveNow.ToString();
+             StatusTxtBox.AppendText(CCGxProAnalyzer.Properties.Resources.StatusDownloadSuccess + CCGxProAnalyzer.Properties.Resources.NewLineString + CCGxProAnalyzer.Properties.Resources.StatusDownloadEndat + timeText + CCGxProAnalyzer.Properties.Resources.NewLineString);
+             m_statusLabel.Text = CCGxProAnalyzer.Properties.Resources.StatusDownloadSuccess;
              FileLoad.Enabled = false;
              this.Program.Enabled = false;
              Statusbar.Value = 100;
              return;
            }
-           else if (8192 == ((int)local_status & 8192))
+           else if (CyReturnCodes.CYRET_ERR_COMM_MASK == (status & CyReturnCodes.CYRET_ERR_COMM_MASK))
            {
              MessageBox.Show(CCGxProAnalyzer.Properties.Resources.CommunicationError, CCGxProAnalyzer.Properties.Resources.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
-             m_stausLabel.Text = CCGxProAnalyzer.Properties.Resources.StatusDownloadFailed;
+             m_statusLabel.Text = CCGxProAnalyzer.Properties.Resources.StatusDownloadFailed;
            }
            else
            {
-             m_stausLabel.Text = CCGxProAnalyzer.Properties.Resources.StatusDownloadFailed;
+             m_statusLabel.Text = CCGxProAnalyzer.Properties.Resources.StatusDownloadFailed;
              MessageBox.Show(CCGxProAnalyzer.Properties.Resources.ProgramFailedError, CCGxProAnalyzer.Properties.Resources.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
            }
            // On failure, the progress accumulator and the bar are both reset, so the next attempt
