@@ -104,7 +104,7 @@ namespace FenraNex
             Close();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void ResetButton_Click(object sender, EventArgs e)
         {
             ClearCCSettingsInUI();
             // Reset sends 0 to both lines at once and leaves the dialog open.

@@ -41,12 +41,12 @@ namespace FenraNex
             //Calculate the start and end indexes from the data grid
             if (m_mainForm.CCLineData.RowCount > 1)
             {
-                DataGridViewRow r1 = m_mainForm.CCLineData.Rows[0];
+                DataGridViewRow firstRow = m_mainForm.CCLineData.Rows[0];
                 // The last grid row is skipped and the end index is read from the one before it,
                 // so at least two rows are needed. With 5 rows, the range comes from rows 0 and 3.
-                DataGridViewRow r2 = m_mainForm.CCLineData.Rows[m_mainForm.CCLineData.RowCount - 2];
-                m_startIndex = Convert.ToInt32(r1.Cells[0].Value);
-                m_endIndex = Convert.ToInt32(r2.Cells[0].Value);
+                DataGridViewRow lastRow = m_mainForm.CCLineData.Rows[m_mainForm.CCLineData.RowCount - 2];
+                m_startIndex = Convert.ToInt32(firstRow.Cells[0].Value);
+                m_endIndex = Convert.ToInt32(lastRow.Cells[0].Value);
                 GoToPacketLabel.Text = CCGxProAnalyzer.Properties.Resources.PktNumber + m_startIndex + " - " + m_endIndex + CCGxProAnalyzer.Properties.Resources.CloseBraces;
                 this.ActiveControl = GoToTextBox;
             }

@@ -142,29 +142,28 @@ namespace FenraNex
         {
             Stream ccgxDatstream = null;
             m_analyzer.FileOpened = false;
-            ccgxDatstream = null;
             UpdateStatus(Properties.Resources.StatusOpeningSavedFile);
             UpdateTotalPkt(string.Empty);
-            OpenFileDialog openFileDialog1 = new OpenFileDialog();
-            openFileDialog1.Title = Properties.Resources.OpentxtFile;
-            openFileDialog1.Filter = Properties.Resources.CcgxFiles;
-            if (openFileDialog1.ShowDialog() == DialogResult.OK)
+            OpenFileDialog openFileDialog = new OpenFileDialog();
+            openFileDialog.Title = Properties.Resources.OpentxtFile;
+            openFileDialog.Filter = Properties.Resources.CcgxFiles;
+            if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
                 try
                 {
                     // Existing data is cleared only after deserialization succeeds, so a bad or
                     // cancelled file keeps the current trace on screen.
-                    if ((ccgxDatstream = openFileDialog1.OpenFile()) != null)
+                    if ((ccgxDatstream = openFileDialog.OpenFile()) != null)
                     {
 
                         using (ccgxDatstream)
                         {
                             try
                             {
-                                List<UInt32[]> ParsedPdMsgs;
+                                List<UInt32[]> parsedPdMsgs;
                                 BinaryFormatter binaryFormatter = new BinaryFormatter();
                                 binaryFormatter.Binder = new CyMsgListBinder();
-                                if ((ParsedPdMsgs = (List<UInt32[]>)binaryFormatter.Deserialize(ccgxDatstream)) != null)
+                                if ((parsedPdMsgs = (List<UInt32[]>)binaryFormatter.Deserialize(ccgxDatstream)) != null)
                                 {
                                     // Removes existing data and sets display to the first line
                                     m_analyzer.ClearData();
@@ -178,12 +177,12 @@ namespace FenraNex
                                     // Needed for C64 bug
                                    m_analyzer.FirstMsg = false;
 
-                                    m_analyzer.CCMsgList=ParsedPdMsgs;
+                                    m_analyzer.CCMsgList=parsedPdMsgs;
                                     m_analyzer.InCount = m_analyzer.CCMsgList.Count + 1;
                                     m_analyzer.FileOpened = true;
                                     // FileName is updated only on success, so the status message
                                     // below names the file actually loaded.
-                                    m_analyzer.FileName = openFileDialog1.FileName;
+                                    m_analyzer.FileName = openFileDialog.FileName;
                                 }
                             }
                             catch (Exception)

@@ -84,7 +84,7 @@ namespace FenraNex
                 ws.Cells["A1"].LoadFromDataTable(dataTable, true);
                 // The used range is only known after the table is loaded, so column fitting has to
                 // come after LoadFromDataTable.
-                ws.Cells[ws.Dimension.Address.ToString()].AutoFitColumns();
+                ws.Cells[ws.Dimension.Address].AutoFitColumns();
                 using (System.IO.Stream stream = File.Create(saveFileDialog.FileName))
                 {
                    pck.SaveAs(stream);
@@ -112,15 +112,15 @@ namespace FenraNex
                 saveFileDialog.RestoreDirectory = true;
                 saveFileDialog.CreatePrompt = true;
                 saveFileDialog.Title = Properties.Resources.StatusExportCsv;
-                string ExportCSVfilePath = saveFileDialog.FileName;
+                string exportCsvFilePath = saveFileDialog.FileName;
                 UpdateStatus(Properties.Resources.StatusCSVCreating);
                 UpdateTotalPkt(string.Empty);
                 if (m_analyzer.CCLineData.RowCount > 0)
                 {
-                    string Data = string.Empty;
-                    DataGridViewRow Dgvr = new DataGridViewRow();
+                    string cellText = string.Empty;
+                    DataGridViewRow row;
 
-                    using (StreamWriter sw = new StreamWriter(ExportCSVfilePath))
+                    using (StreamWriter sw = new StreamWriter(exportCsvFilePath))
                     {
                         // The last two grid columns are left out of the export; the same bound is
                         // used for the header and every row so columns line up.
@@ -143,27 +143,27 @@ namespace FenraNex
                             {
                                 sw.WriteLine();
                             }
-                            Dgvr = m_analyzer.CCLineData.Rows[i];
+                            row = m_analyzer.CCLineData.Rows[i];
                             for (int j = 0; j <= m_analyzer.CCLineData.Columns.Count - 3; j++)
                             {
                                 if (j > 0)
                                 {
                                     sw.Write(Properties.Resources.Comma);
                                 }
-                                Data = Dgvr.Cells[j].Value.ToString();
+                                cellText = row.Cells[j].Value.ToString();
                                 // Commas and line breaks inside a cell are replaced with spaces
                                 // because values are written unquoted; without this one cell would
                                 // split into several columns or rows.
-                                Data = Data.Replace(',', ' ');
-                                Data = Data.Replace(Environment.NewLine, Properties.Resources.Space);
-                                sw.Write(Data);
+                                cellText = cellText.Replace(',', ' ');
+                                cellText = cellText.Replace(Environment.NewLine, Properties.Resources.Space);
+                                sw.Write(cellText);
                             }
                             
                         }
                         sw.Close();
                     }
                 }
-                UpdateStatus(Properties.Resources.StatusCsvFileCreated + Properties.Resources.Space + ExportCSVfilePath);
+                UpdateStatus(Properties.Resources.StatusCsvFileCreated + Properties.Resources.Space + exportCsvFilePath);
                 UpdateTotalPkt(Properties.Resources.Dot + Properties.Resources.StatusPDPktCnt + (m_analyzer.CCLineData.RowCount - 1));
             }
             catch(Exception)

@@ -67,10 +67,10 @@ namespace CCGxProAnalyzer
                 {
                     // Only directly declared attributes are read (inherit false), and only the
                     // first one is used.
-                    object[] c = assembly.GetCustomAttributes(typeof(System.Reflection.AssemblyCompanyAttribute), false);
-                    if (c != null && c.Length > 0)
+                    object[] attributes = assembly.GetCustomAttributes(typeof(System.Reflection.AssemblyCompanyAttribute), false);
+                    if (attributes != null && attributes.Length > 0)
                     {
-                        companyname = ((System.Reflection.AssemblyCompanyAttribute)c[0]).Company;
+                        companyname = ((System.Reflection.AssemblyCompanyAttribute)attributes[0]).Company;
                     }
                     // A null attribute value becomes an empty string, so this property never
                     // returns null.
@@ -91,10 +91,10 @@ namespace CCGxProAnalyzer
                 System.Reflection.Assembly assembly = System.Reflection.Assembly.GetEntryAssembly();
                 if (assembly != null)
                 {
-                    object[] c = assembly.GetCustomAttributes(typeof(System.Reflection.AssemblyProductAttribute), false);
-                    if (c != null && c.Length > 0)
+                    object[] attributes = assembly.GetCustomAttributes(typeof(System.Reflection.AssemblyProductAttribute), false);
+                    if (attributes != null && attributes.Length > 0)
                     {
-                        productname = ((System.Reflection.AssemblyProductAttribute)c[0]).Product;
+                        productname = ((System.Reflection.AssemblyProductAttribute)attributes[0]).Product;
                     }
                     if (string.IsNullOrEmpty(productname))
                     {
@@ -116,10 +116,10 @@ namespace CCGxProAnalyzer
                 System.Reflection.Assembly assembly = System.Reflection.Assembly.GetEntryAssembly();
                 if (assembly != null)
                 {
-                    object[] c = assembly.GetCustomAttributes(typeof(System.Reflection.AssemblyFileVersionAttribute), false);
-                    if (c != null && c.Length > 0)
+                    object[] attributes = assembly.GetCustomAttributes(typeof(System.Reflection.AssemblyFileVersionAttribute), false);
+                    if (attributes != null && attributes.Length > 0)
                     {
-                        ProductVer = ((System.Reflection.AssemblyFileVersionAttribute)c[0]).Version;
+                        ProductVer = ((System.Reflection.AssemblyFileVersionAttribute)attributes[0]).Version;
                     }
                     if (string.IsNullOrEmpty(ProductVer))
                     {
@@ -138,10 +138,10 @@ namespace CCGxProAnalyzer
                 System.Reflection.Assembly assembly = System.Reflection.Assembly.GetEntryAssembly();
                 if (assembly != null)
                 {
-                    object[] c = assembly.GetCustomAttributes(typeof(System.Reflection.AssemblyCopyrightAttribute), false);
-                    if (c != null && c.Length > 0)
+                    object[] attributes = assembly.GetCustomAttributes(typeof(System.Reflection.AssemblyCopyrightAttribute), false);
+                    if (attributes != null && attributes.Length > 0)
                     {
-                        productcopyright = ((System.Reflection.AssemblyCopyrightAttribute)c[0]).Copyright;
+                        productcopyright = ((System.Reflection.AssemblyCopyrightAttribute)attributes[0]).Copyright;
                     }
                     if (string.IsNullOrEmpty(productcopyright))
                     {
@@ -166,10 +166,10 @@ namespace CCGxProAnalyzer
                 System.Reflection.Assembly assembly = System.Reflection.Assembly.GetEntryAssembly();
                 if (assembly != null)
                 {
-                    object[] c = assembly.GetCustomAttributes(typeof(System.Reflection.AssemblyTitleAttribute), false);
-                    if (c != null && c.Length > 0)
+                    object[] attributes = assembly.GetCustomAttributes(typeof(System.Reflection.AssemblyTitleAttribute), false);
+                    if (attributes != null && attributes.Length > 0)
                     {
-                        prodtitle = ((System.Reflection.AssemblyTitleAttribute)c[0]).Title;
+                        prodtitle = ((System.Reflection.AssemblyTitleAttribute)attributes[0]).Title;
                     }
                     if (string.IsNullOrEmpty(prodtitle))
                     {
