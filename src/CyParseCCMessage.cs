@@ -352,12 +352,12 @@ namespace FenraNex
                 if (portRole != 0x00)
                 {
                     data = CCGxProAnalyzer.Properties.Resources.DFP;
-                    dfp_ufp = (ushort)DFP_SET;
+                    dfp_ufp = DFP_SET;
                 }
                 else
                 {
                     data = CCGxProAnalyzer.Properties.Resources.UFP;
-                    dfp_ufp = (ushort)UFP_SET;
+                    dfp_ufp = UFP_SET;
                 }
             }
             else
@@ -415,7 +415,7 @@ namespace FenraNex
             {
                 uint pwrRole = hddr & mask;
 
-                if (pwrRole != (uint)BIT_NOT_SET)
+                if (pwrRole != BIT_NOT_SET)
                 {
                     data = CCGxProAnalyzer.Properties.Resources.Source;
                 }
@@ -428,7 +428,7 @@ namespace FenraNex
             {
                 uint pwrRole = hddr & mask;
 
-                if (pwrRole != (uint)BIT_NOT_SET)
+                if (pwrRole != BIT_NOT_SET)
                 {
                     data = CCGxProAnalyzer.Properties.Resources.CablePlug;
                 }
@@ -456,7 +456,7 @@ namespace FenraNex
         {
             UInt32 dataObj = ( hddr & mask ) >> shift;
 
-            if( (UInt32)(0) == dataObj )
+            if( 0 == dataObj )
             {
                 flag = false;
             }
@@ -470,7 +470,7 @@ namespace FenraNex
 
             uint rsvd = hddr & mask;
 
-            if (rsvd != (uint)BIT_NOT_SET)
+            if (rsvd != BIT_NOT_SET)
             {
                 data = CCGxProAnalyzer.Properties.Resources.Value1;
             }
@@ -488,7 +488,7 @@ namespace FenraNex
 
             uint rsvd = hddr & mask;
 
-            if (rsvd != (uint)BIT_NOT_SET)
+            if (rsvd != BIT_NOT_SET)
             {
                 data = CCGxProAnalyzer.Properties.Resources.Value1;
             }

@@ -124,8 +124,8 @@ namespace FenraNex
         private const uint VBUS_CURRENT_DIVISOR = 360;
         private const int VBUS_VOLT_VALUE_DIVIDER_VALUE = 11;
         private const int VBUS_VOLT_VALUE_DIVISOR = 2;
-        private const int DATA_LENGHT_NEW = 17;
-        private const int DATA_MARKER_LENGHT = 13;
+        private const int DATA_LENGTH_NEW = 17;
+        private const int DATA_MARKER_LENGTH = 13;
 
         private string m_sopType, m_msgName;
         private string m_pwrRole, m_dataRole;
@@ -138,9 +138,9 @@ namespace FenraNex
 
         // Method created to set and parse the CC message at the given index.
 
-        public void setMsg(List<uint[]> m_ccMsgList, int idx)
+        public void setMsg(List<uint[]> ccMsgList, int idx)
         {
-            m_newMsg = m_ccMsgList[idx];
+            m_newMsg = ccMsgList[idx];
             this.ParseData(m_newMsg);
         }
 
@@ -234,7 +234,7 @@ namespace FenraNex
         {
             double current;
             // A raw value of zero means no current word was captured, because ParseData stores
-            // zero for messages shorter than DATA_LENGHT_NEW words, so it is shown as not
+            // zero for messages shorter than DATA_LENGTH_NEW words, so it is shown as not
             // applicable rather than as a large negative current.
             if (this.m_vbusCurrent == 0)
             {
@@ -367,7 +367,7 @@ namespace FenraNex
 
         public string getData()
         {
-            StringBuilder str1;
+            StringBuilder data;
 
             // Reset and invalid SOP types carry no header or data objects to dump, so they produce
             // an empty string.
@@ -375,14 +375,14 @@ namespace FenraNex
             {
                 // Only the low 16 bits of the header word are the PD header; the upper bits hold
                 // the SOP type and the hardware error flags.
-                str1 = new StringBuilder(Resources.HexString + (this.m_newMsg[(int)CyPDMsgIDx.HDR] & PD_DATA_MASK).ToString(Resources.HexConversion) + Resources.Space);
+                data = new StringBuilder(Resources.HexString + (this.m_newMsg[(int)CyPDMsgIDx.HDR] & PD_DATA_MASK).ToString(Resources.HexConversion) + Resources.Space);
                 // m_cnt comes from a 3-bit field, so at most 7 data objects are read, starting at
                 // DATA_OBJ.
                 for (int i = 0; i < this.m_cnt; i++)
                 {
-                    str1.Append(Resources.HexString + this.m_newMsg[(int)CyPDMsgIDx.DATA_OBJ + i].ToString(Resources.HexConversion) + Resources.Space);
+                    data.Append(Resources.HexString + this.m_newMsg[(int)CyPDMsgIDx.DATA_OBJ + i].ToString(Resources.HexConversion) + Resources.Space);
                 }
-                return str1.ToString();
+                return data.ToString();
             }
             return string.Empty;
         }
@@ -392,8 +392,8 @@ namespace FenraNex
         private void ParseData(uint[] newMsg)
         {
             // Capture records differ in length: the current word exists only when the record has
-            // at least DATA_LENGHT_NEW words, and the marker word only when it has more than
-            // DATA_MARKER_LENGHT words.
+            // at least DATA_LENGTH_NEW words, and the marker word only when it has more than
+            // DATA_MARKER_LENGTH words.
             int len = newMsg.Length;
 
             // Initialize the status flags to true.
@@ -410,7 +410,7 @@ namespace FenraNex
 
             // Vbus Current.
 
-            if (len >= DATA_LENGHT_NEW)
+            if (len >= DATA_LENGTH_NEW)
             {
                 this.m_vbusCurrent = (int)newMsg[(int)CyPDMsgIDx.V_BUS_CURRENT];
             }
@@ -480,7 +480,7 @@ namespace FenraNex
         {
             // Older, shorter records have no marker word, so the marker is cleared for them rather
             // than read past the end of the array.
-            if (m_newMsg.Length > DATA_MARKER_LENGHT)
+            if (m_newMsg.Length > DATA_MARKER_LENGTH)
             {
                 // Only the exact value 1 sets the marker; any other value clears it.
                 if (m_newMsg[(int)CyPDMsgIDx.MARKER] == BIT_SET)
@@ -874,7 +874,7 @@ namespace FenraNex
 
         // Method created to Parse Sop.
 
-        private static bool GetSopType(DataGridView dgv, uint hddr, out uint sp_type)
+        private static bool GetSopType(DataGridView dgv, uint hddr, out uint sopType)
         {
             bool valid = true;
 
@@ -885,9 +885,9 @@ namespace FenraNex
             row.DefaultCellStyle.BackColor = DATAGRID_BACK_COLOR;
             row.Cells[(byte)CyDetailIdx.ITEM].Value = Resources.SOP_TYPE;
 
-            sp_type = ((hddr >> RIGHT_SHIFT_16) & SOP_TYPE_MASK);
+            sopType = ((hddr >> RIGHT_SHIFT_16) & SOP_TYPE_MASK);
 
-            switch ((CySopType)((byte)sp_type))
+            switch ((CySopType)((byte)sopType))
             {
                 case CySopType.SOP_TYPE_SOP:
                     row.Cells[(byte)CyDetailIdx.VALUE].Value = Resources.SOP_TYPE_SOP;
@@ -930,12 +930,12 @@ namespace FenraNex
 
         // Method created to Parse and update data for detailed view.
 
-        public static void ParseAndUpdateDataObjForDetailedView(DataGridView dgv, List<uint[]> m_ccMsgList, int idx)
+        public static void ParseAndUpdateDataObjForDetailedView(DataGridView dgv, List<uint[]> ccMsgList, int idx)
         {
-            uint sp_type;
+            uint sopType;
 
             // Word 1 of each record is the header word, matching CyPDMsgIDx.HDR.
-            if (!CyParsePDMessage.GetSopType(dgv, m_ccMsgList[idx][1], out sp_type))
+            if (!CyParsePDMessage.GetSopType(dgv, ccMsgList[idx][(int)CyPDMsgIDx.HDR], out sopType))
             {
                 // Even when decoding stops after the SOP row, the grid is scrolled so the newest
                 // row is visible.
@@ -945,7 +945,7 @@ namespace FenraNex
 
             // Both constructors are called only for their effect of filling the grid; the objects
             // are not used afterwards.
-            CyParseCCMessage ccMsg = new CyParseCCMessage(m_ccMsgList[idx][1], sp_type, m_ccMsgList, idx);
+            CyParseCCMessage ccMsg = new CyParseCCMessage(ccMsgList[idx][(int)CyPDMsgIDx.HDR], sopType, ccMsgList, idx);
             CyUpdateUIForCCMessage ccMsgUI = new CyUpdateUIForCCMessage(dgv, ccMsg);
 
             dgv.FirstDisplayedScrollingRowIndex = dgv.RowCount - 1;

@@ -40,10 +40,10 @@ namespace FenraNex
 
             m_requestCapabilityData = new CyParseRequestCapabilityData[dataObjCnt];
 
-            CyParseRequestCapabilityData(m_dataObj, m_dataObjCnt, m_index, m_pwrSupply);
+            ParseRequestCapabilityData(m_dataObj, m_dataObjCnt, m_index, m_pwrSupply);
         }
 
-        private void CyParseRequestCapabilityData(List<UInt32[]> dataObj, uint dataObjCnt, int idx, uint pwrSupply)
+        private void ParseRequestCapabilityData(List<UInt32[]> dataObj, uint dataObjCnt, int idx, uint pwrSupply)
         {
             uint data;
 

@@ -146,7 +146,7 @@ namespace FenraNex {
             
             // The object position is passed unchanged; one that names no object of the source
             // capability fails the lookup.
-            Success = GetSourceTypeFromPerviousSrcCapability(dataObj, idx, ((data & GET_OBJ_POSITION_MASK) >> RIGHT_SHIFT_28), ref m_pwrSupply);
+            Success = GetSourceTypeFromPreviousSrcCapability(dataObj, idx, ((data & GET_OBJ_POSITION_MASK) >> RIGHT_SHIFT_28), ref m_pwrSupply);
 
             GiveBackFlag = ParseGiveBackFlag(data, ref m_giveBackData, GET_GIVEBACK_MASK, RIGHT_SHIFT_27);
             CapabilityMismatch = ParseCapabilityMismatch(data, GET_CAP_MISMATCH_MASK, RIGHT_SHIFT_26);
@@ -163,7 +163,7 @@ namespace FenraNex {
         /// one-based index in element 0 and the header in element 1. Returns false when idx is 0 or
         /// when no source capability with data objects is found; result is then left unchanged.
         /// </summary>
-        private bool GetSourceTypeFromPerviousSrcCapability(List<uint[]> dataObj, int idx, uint ObjPos, ref uint result)
+        private bool GetSourceTypeFromPreviousSrcCapability(List<uint[]> dataObj, int idx, uint ObjPos, ref uint result)
         {
             uint dataObjCnt = 0;
             string msgType = string.Empty;
@@ -326,9 +326,9 @@ namespace FenraNex {
                 temp = temp / 1000;
                 // Whole numbers are printed without decimals, and all other values use the
                 // two-digit format.
-                bool temp1 = temp % 1 == 0;
+                bool isWholeNumber = temp % 1 == 0;
 
-                if (temp1)
+                if (isWholeNumber)
                 {
                     result = dvalue + Properties.Resources.OpenBraces + temp + Properties.Resources.Amph + Properties.Resources.CloseBraces;
                 }
@@ -341,9 +341,9 @@ namespace FenraNex {
             {
                 temp = dvalue * 250;
                 temp = temp / 1000;
-                bool temp1 = temp % 1 == 0;
+                bool isWholeNumber = temp % 1 == 0;
 
-                if (temp1)
+                if (isWholeNumber)
                 {
                     result = dvalue + Properties.Resources.OpenBraces + temp + Properties.Resources.Watt + Properties.Resources.CloseBraces;
                 }
@@ -370,9 +370,9 @@ namespace FenraNex {
             {
                 temp = dvalue * 10;
                 temp = temp / 1000;
-                bool temp1 = temp % 1 == 0;
+                bool isWholeNumber = temp % 1 == 0;
 
-                if (temp1)
+                if (isWholeNumber)
                 {
                     result = dvalue + Properties.Resources.OpenBraces + temp + Properties.Resources.Amph + Properties.Resources.CloseBraces;
                 }
@@ -385,9 +385,9 @@ namespace FenraNex {
             {
                 temp = dvalue * 250;
                 temp = temp / 1000;
-                bool temp1 = temp % 1 == 0;
+                bool isWholeNumber = temp % 1 == 0;
 
-                if (temp1)
+                if (isWholeNumber)
                 {
                     result = dvalue + Properties.Resources.OpenBraces + temp + Properties.Resources.Watt + Properties.Resources.CloseBraces;
                 }

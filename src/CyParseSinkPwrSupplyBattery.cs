@@ -63,9 +63,9 @@ namespace FenraNex
             // For example, 400 gives 20 V.
             temp = dvalue * 50;
             temp = temp / 1000;
-            bool temp1 = temp % 1 == 0;
+            bool isWholeNumber = temp % 1 == 0;
 
-            if (temp1)
+            if (isWholeNumber)
             {
                 result = dvalue + Properties.Resources.OpenBraces + temp + Properties.Resources.Volt + Properties.Resources.CloseBraces;
             }
@@ -92,9 +92,9 @@ namespace FenraNex
 
             temp = dvalue * 50;
             temp = temp / 1000;
-            bool temp1 = temp % 1 == 0;
+            bool isWholeNumber = temp % 1 == 0;
 
-            if (temp1)
+            if (isWholeNumber)
             {
                 result = dvalue + Properties.Resources.OpenBraces + temp + Properties.Resources.Volt + Properties.Resources.CloseBraces;
             }
@@ -121,9 +121,9 @@ namespace FenraNex
             // 250 mW units; for example, 60 gives 15 W and 3 gives 0.75 W.
             temp = dvalue * 250;
             temp = temp / 1000;
-            bool temp1 = temp % 1 == 0;
+            bool isWholeNumber = temp % 1 == 0;
 
-            if (temp1)
+            if (isWholeNumber)
             {
                 result = dvalue + Properties.Resources.OpenBraces + temp + Properties.Resources.Watt + Properties.Resources.CloseBraces;
             }

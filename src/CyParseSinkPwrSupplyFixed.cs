@@ -184,13 +184,13 @@ namespace FenraNex
             string result = string.Empty;
             uint dvalue = 0;
             dvalue = (data & mask) >> shift;
-            bool temp1;
+            bool isWholeNumber;
             // 50 mV units; for example, 100 gives 5 V.
             float temp = dvalue * 50;
             temp = temp / 1000;
-            temp1 = temp % 1 == 0;
+            isWholeNumber = temp % 1 == 0;
 
-            if (temp1)
+            if (isWholeNumber)
             {
                 result = dvalue + Properties.Resources.OpenBraces + temp + Properties.Resources.Volt + Properties.Resources.CloseBraces;
             }
@@ -210,13 +210,13 @@ namespace FenraNex
             uint dvalue = 0;
 
             dvalue = data & mask;
-            bool temp1;
+            bool isWholeNumber;
             // 10 mA units; for example, 300 gives 3 A, and 1023, the field maximum, gives 10.23 A.
             float temp = dvalue * 10;
             temp = temp / 1000;
-            temp1 = temp % 1 == 0;
+            isWholeNumber = temp % 1 == 0;
 
-            if (temp1)
+            if (isWholeNumber)
             {
                 result = dvalue + Properties.Resources.OpenBraces + temp + Properties.Resources.Amph + Properties.Resources.CloseBraces;
             }

@@ -66,9 +66,9 @@ namespace FenraNex
             temp = temp / 1000;
             // A float check on whether the value is whole decides between plain output and the
             // two-decimal format.
-            bool temp1 = temp % 1 == 0;
+            bool isWholeNumber = temp % 1 == 0;
 
-            if (temp1)
+            if (isWholeNumber)
             {
                 result = dvalue+Properties.Resources.OpenBraces+temp+Properties.Resources.Volt+Properties.Resources.CloseBraces;
             }
@@ -95,9 +95,9 @@ namespace FenraNex
 
             temp = dvalue * 50;
             temp = temp / 1000;
-            bool temp1 = temp % 1 == 0;
+            bool isWholeNumber = temp % 1 == 0;
 
-            if (temp1)
+            if (isWholeNumber)
             {
                 result = dvalue + Properties.Resources.OpenBraces + temp + Properties.Resources.Volt + Properties.Resources.CloseBraces;
             }
@@ -124,9 +124,9 @@ namespace FenraNex
             // 10 mA units; for example, 150 gives 1.5 A.
             temp = dvalue * 10;
             temp = temp / 1000;
-            bool temp1 = temp % 1 == 0;
+            bool isWholeNumber = temp % 1 == 0;
 
-            if (temp1)
+            if (isWholeNumber)
             {
                 result = dvalue + Properties.Resources.OpenBraces + temp + Properties.Resources.Amph + Properties.Resources.CloseBraces;
             }

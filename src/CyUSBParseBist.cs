@@ -29,10 +29,10 @@ namespace FenraNex
             // dataObjCnt comes from a 3-bit field, so the array has at most 7 entries.
             m_bistCapabilityData = new CyParseBistCapabilityData[dataObjCnt];
 
-            CyParseBistCapabilityData(m_dataObj, m_dataObjCnt, m_index);
+            ParseBistCapabilityData(m_dataObj, m_dataObjCnt, m_index);
         }
 
-        private void CyParseBistCapabilityData(List<UInt32[]> dataObj, uint dataObjCnt, int idx)
+        private void ParseBistCapabilityData(List<UInt32[]> dataObj, uint dataObjCnt, int idx)
         {
             uint data;
 
