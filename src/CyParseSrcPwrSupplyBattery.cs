@@ -1,5 +1,5 @@
 /*
- * SrcPwrSupplyBattery.cs
+ * CyParseSrcPwrSupplyBattery.cs
  * This file defines CyParseSrcPwrSupplyBattery class managing parsing of contents within SOURCE_CAPABILITY data object
  * 
  * */

@@ -1,5 +1,5 @@
 /*
- * SrcPwrSupplyFixed.cs
+ * CyParseSrcPwrSupplyFixed.cs
  * This file defines CyParseSrcPwrSupplyFixed class managing parsing of contents within SOURCE_CAPABILITY data object
  * 
  * */

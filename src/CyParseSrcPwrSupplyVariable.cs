@@ -1,5 +1,5 @@
 /*
- * SrcPwrSupplyVariable.cs
+ * CyParseSrcPwrSupplyVariable.cs
  * This file defines CyParseSrcPwrSupplyVariable class managing parsing of contents within SOURCE_CAPABILITY data object
  * 
  * */

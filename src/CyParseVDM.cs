@@ -1,6 +1,6 @@
 /*
- * CyVDM.cs
- * This file defines cyParseVDM class managing parsing expansion of VDM command 
+ * CyParseVDM.cs
+ * This file defines CyParseVDM class managing parsing expansion of VDM command 
  * related to parse data from HID event notification message
  * 
  * */
@@ -191,7 +191,7 @@ namespace FenraNex
         {
             uint loop = 0;
             uint priVal = 0;
-            uint tempVdmHeader = 0;
+            uint vdmHeaderParsed = 0;
             /*Loop till all vendor defined dataObject parse completes*/
             for (loop = 0; loop < m_dataObjCnt; loop++)
             {
@@ -201,7 +201,7 @@ namespace FenraNex
 
                 // Only the first object is parsed as the header. The flag then makes every later
                 // object a payload of the command found in that header.
-                if (tempVdmHeader == 0)
+                if (vdmHeaderParsed == 0)
                 {
                     m_vdmHeader = new CyParseVDMHeader(priVal);
                     // The command type comes only from a structured header. For an unstructured
@@ -211,7 +211,7 @@ namespace FenraNex
                     // m_displayPort is 1 only when the header Vendor ID is 0xFF01, and is passed
                     // to the payload parsers that take it.
                     m_displayPort = m_vdmHeader.DisplayPort;
-                    tempVdmHeader = 1;
+                    vdmHeaderParsed = 1;
                 }
                 else
                 {
@@ -344,14 +344,14 @@ namespace FenraNex
         /// </summary>
         /// <param name="data">Data of size 32bits</param>
         /// <param name="vid">VDM header - Vendor ID</param>
-        /// <param name="m_displayPort">Display port - 1/0</param>
+        /// <param name="displayPort">Display port - 1/0</param>
         /// <return>Status of Parsing VDM header's Vendor ID</return>
-        private static string ParseVDMVendorID(uint data, uint vid, ref uint m_displayPort)
+        private static string ParseVDMVendorID(uint data, uint vid, ref uint displayPort)
         {
             string status = string.Empty;
             if (0xFF01 == vid)
             {
-                m_displayPort = 1;
+                displayPort = 1;
                 status = Resources.HexString + vid.ToString(Resources.HexConversion) + Resources.DisplayPort;
             }
             else

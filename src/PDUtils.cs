@@ -91,7 +91,6 @@ namespace FenraNex
         /// </summary>
         private static String ParseSVIDUpper(UInt32 data, ref UInt32 svidIndex, UInt32 mask)
         {
-            string temp = String.Empty;
             UInt32 value = (data & mask);
             svidIndex++;
             return CCGxProAnalyzer.Properties.Resources.HexString + value.ToString(CCGxProAnalyzer.Properties.Resources.HexConversion);
@@ -260,7 +259,7 @@ namespace FenraNex
         /// </summary>
         public CyParseVDMDiscoverIdentityHeader(UInt32 data)
         {
-            Item = "ID Header";
+            Item = CCGxProAnalyzer.Properties.Resources.IDHeader;
             Value = CCGxProAnalyzer.Properties.Resources.HexString + data.ToString(CCGxProAnalyzer.Properties.Resources.HexConversion);
             HostCapability = ParseUsbHostCapability(data, GET_HOST_CAP_MASK, RIGHT_SHIFT_31);
             UsbDevCapable = ParseUsbDevCapability(data, GET_USB_DEV_CAP_MASK, RIGHT_SHIFT_30);
@@ -270,14 +269,14 @@ namespace FenraNex
             Reserved = CCGxProAnalyzer.Properties.Resources.Value0;
             UsbVendorID = ParseUsbVendorID(data, GET_USB_VENDOR_ID_MASK);
         }
-        private static String ParseProdType(UInt32 data, ref CyProdType m_prodTypeValue, UInt32 mask, byte shift)
+        private static String ParseProdType(UInt32 data, ref CyProdType prodTypeValue, UInt32 mask, byte shift)
         {
             string ret = String.Empty;
             // The 3-bit field (bits 29..27) can hold 0 to 7. Only 1 to 5 have names. Zero, 6 and 7
             // are still stored in ProdTypeValue as unnamed enum values and are shown as the Error
             // text.
-            m_prodTypeValue =(CyProdType)((byte)((data & mask) >> shift));
-            switch (m_prodTypeValue)
+            prodTypeValue =(CyProdType)((byte)((data & mask) >> shift));
+            switch (prodTypeValue)
             {
                 case CyProdType.PROD_TYPE_HUB:
                     ret = CCGxProAnalyzer.Properties.Resources.PROD_TYPE_HUB;
@@ -467,17 +466,17 @@ namespace FenraNex
         /// </summary>
         public enum CyCblLatency : byte
         {
-            CABLE_LATENCT_RESERVED = 0,
-            CABLE_LATENCT_LESS_THAN_10NS,
-            CABLE_LATENCT_10NS_TO_20NS,
-            CABLE_LATENCT_20NS_TO_30NS,
-            CABLE_LATENCT_30NS_TO_40NS,
-            CABLE_LATENCT_40NS_TO_50NS,
-            CABLE_LATENCT_50NS_TO_60NS,
-            CABLE_LATENCT_60NS_TO_70NS,
-            CABLE_LATENCT_1000NS,
-            CABLE_LATENCT_2000NS,
-            CABLE_LATENCT_3000NS
+            CABLE_LATENCY_RESERVED = 0,
+            CABLE_LATENCY_LESS_THAN_10NS,
+            CABLE_LATENCY_10NS_TO_20NS,
+            CABLE_LATENCY_20NS_TO_30NS,
+            CABLE_LATENCY_30NS_TO_40NS,
+            CABLE_LATENCY_40NS_TO_50NS,
+            CABLE_LATENCY_50NS_TO_60NS,
+            CABLE_LATENCY_60NS_TO_70NS,
+            CABLE_LATENCY_1000NS,
+            CABLE_LATENCY_2000NS,
+            CABLE_LATENCY_3000NS
         }
         /// <summary>
         /// The values match the 2-bit termination field in bits 12..11.
@@ -553,9 +552,9 @@ namespace FenraNex
             Value = CCGxProAnalyzer.Properties.Resources.HexString + data.ToString(CCGxProAnalyzer.Properties.Resources.HexConversion);
             // With no mask, the shift alone isolates the top nibble, because a UInt32 shift fills
             // with zeros. For example, 0xA3000000 gives 10.
-            HWVersion = ((data) >> 28).ToString();
+            HWVersion = (data >> RIGHT_SHIFT_28).ToString();
             // The firmware version is bits 27..24. For example, 0xA3000000 gives 3.
-            FWversion = ((data & GET_FW_VER_MASK) >> 24).ToString();
+            FWversion = ((data & GET_FW_VER_MASK) >> RIGHT_SHIFT_24).ToString();
             Reserved = CCGxProAnalyzer.Properties.Resources.Value0;
             CableType = ParseCableVdocableType(data, GET_CABLE_TYPE_MASK, RIGHT_SHIFT_18);
             PlugorRecpt = ParseCableVdoCtoPlugOrRecpt(data, GET_PLUG_OR_RECEPT_MASK, RIGHT_SHIFT_17);
@@ -619,44 +618,44 @@ namespace FenraNex
         {
 
             string ret = String.Empty;
-            CyCblLatency cableLatency = CyCblLatency.CABLE_LATENCT_RESERVED;
+            CyCblLatency cableLatency = CyCblLatency.CABLE_LATENCY_RESERVED;
             // The 4-bit field (bits 16..13) holds 0 to 15. Values 0 to 10 are named, and 11 to 15
             // fall to the Invalid text. For example, data 0x00004000 gives 2, which is the 10 to
             // 20 ns entry.
             cableLatency = (CyCblLatency)((byte)((data & mask) >> shift));
             switch (cableLatency)
             {
-                case CyCblLatency.CABLE_LATENCT_RESERVED:
+                case CyCblLatency.CABLE_LATENCY_RESERVED:
                     ret = CCGxProAnalyzer.Properties.Resources.Reserved;
                     break;
-                case CyCblLatency.CABLE_LATENCT_LESS_THAN_10NS:
+                case CyCblLatency.CABLE_LATENCY_LESS_THAN_10NS:
                     ret = CCGxProAnalyzer.Properties.Resources.Latency10NS;
                     break;
-                case CyCblLatency.CABLE_LATENCT_10NS_TO_20NS:
+                case CyCblLatency.CABLE_LATENCY_10NS_TO_20NS:
                     ret = CCGxProAnalyzer.Properties.Resources.Latency10To20NS;
                     break;
-                case CyCblLatency.CABLE_LATENCT_20NS_TO_30NS:
+                case CyCblLatency.CABLE_LATENCY_20NS_TO_30NS:
                     ret = CCGxProAnalyzer.Properties.Resources.Latency20To30NS;
                     break;
-                case CyCblLatency.CABLE_LATENCT_30NS_TO_40NS:
+                case CyCblLatency.CABLE_LATENCY_30NS_TO_40NS:
                     ret = CCGxProAnalyzer.Properties.Resources.Latency30To40NS;
                     break;
-                case CyCblLatency.CABLE_LATENCT_40NS_TO_50NS:
+                case CyCblLatency.CABLE_LATENCY_40NS_TO_50NS:
                     ret = CCGxProAnalyzer.Properties.Resources.Latency40To50NS;
                     break;
-                case CyCblLatency.CABLE_LATENCT_50NS_TO_60NS:
+                case CyCblLatency.CABLE_LATENCY_50NS_TO_60NS:
                     ret = CCGxProAnalyzer.Properties.Resources.Latency50To60NS;
                     break;
-                case CyCblLatency.CABLE_LATENCT_60NS_TO_70NS:
+                case CyCblLatency.CABLE_LATENCY_60NS_TO_70NS:
                     ret = CCGxProAnalyzer.Properties.Resources.Latency60To70NS;
                     break;
-                case CyCblLatency.CABLE_LATENCT_1000NS:
+                case CyCblLatency.CABLE_LATENCY_1000NS:
                     ret = CCGxProAnalyzer.Properties.Resources.Latency100NS;
                     break;
-                case CyCblLatency.CABLE_LATENCT_2000NS:
+                case CyCblLatency.CABLE_LATENCY_2000NS:
                     ret = CCGxProAnalyzer.Properties.Resources.Latency200NS;
                     break;
-                case CyCblLatency.CABLE_LATENCT_3000NS:
+                case CyCblLatency.CABLE_LATENCY_3000NS:
                     ret = CCGxProAnalyzer.Properties.Resources.Latency300NS;
                     break;
                 default:
