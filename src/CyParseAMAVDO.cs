@@ -98,18 +98,18 @@ namespace FenraNex
             // The shift argument must match the mask's bit position so the result is 0 or 1. A
             // mismatch would give 0 or a power of two, and any non-zero value still reads as
             // Configurable.
-            SSTX1Support = ParseAMOVdoSSTX1(data, GET_AMA_SSTX1_MASK, 11);
-            SSTX2Support = ParseAMOVdoSSTX2(data, GET_AMA_SSTX2_MASK, 10);
-            SSRX1Support = ParseAMOVdoSSRX1(data, GET_AMA_SSRX1_MASK, 9);
-            SSRX2Support = ParseAMOVdoSSRX2(data, GET_AMA_SSRX2_MASK, 8);
+            SSTX1Support = ParseAMAVdoSSTX1(data, GET_AMA_SSTX1_MASK, RIGHT_SHIFT_11);
+            SSTX2Support = ParseAMAVdoSSTX2(data, GET_AMA_SSTX2_MASK, RIGHT_SHIFT_10);
+            SSRX1Support = ParseAMAVdoSSRX1(data, GET_AMA_SSRX1_MASK, RIGHT_SHIFT_9);
+            SSRX2Support = ParseAMAVdoSSRX2(data, GET_AMA_SSRX2_MASK, RIGHT_SHIFT_8);
 
             // The shift of 5 aligns bits 7..5 to 0..7. For example, 0x000000A0 gives 5, shown as
             // the 5 W string.
-            VConnPower   = ParseAMOVdoVConnPower(data, GET_VCONN_POW_MASK, 5);
-            VconnRequired = ParseAMOVdoVConnReq(data, GET_VCONN_REQ_MASK, 4);
-            VbusRequired  = ParseAMOVdoVbusReq(data, GET_VBUS_REQ_MASK, 3);
+            VConnPower   = ParseAMAVdoVConnPower(data, GET_VCONN_POW_MASK, RIGHT_SHIFT_5);
+            VconnRequired = ParseAMAVdoVConnReq(data, GET_VCONN_REQ_MASK, RIGHT_SHIFT_4);
+            VbusRequired  = ParseAMAVdoVbusReq(data, GET_VBUS_REQ_MASK, 3);
             // No shift is passed because the field already starts at bit 0.
-            UsbSignallingSupport = ParseAMOVdoUsbSignal(data, GET_USB_SIGNALLING_MASK);
+            UsbSignallingSupport = ParseAMAVdoUsbSignal(data, GET_USB_SIGNALLING_MASK);
         }
 
 
@@ -117,7 +117,7 @@ namespace FenraNex
         /// Returns Fixed when the masked bit is clear and Configurable for any non-zero result. The
         /// other three lane parsers follow the same rule.
         /// </summary>
-        private static string ParseAMOVdoSSTX1(uint data, uint mask, byte shift)
+        private static string ParseAMAVdoSSTX1(uint data, uint mask, byte shift)
         {
             string SSTX1 = null;
             uint parsedData = 0x00;
@@ -135,7 +135,7 @@ namespace FenraNex
             return SSTX1;
         }
 
-        private static string ParseAMOVdoSSTX2(uint data, uint mask, byte shift)
+        private static string ParseAMAVdoSSTX2(uint data, uint mask, byte shift)
         {
             string SSTX2 = null;
             uint parsedData = 0x00;
@@ -154,7 +154,7 @@ namespace FenraNex
             return SSTX2;
         }
 
-        private static string ParseAMOVdoSSRX1(uint data, uint mask, byte shift)
+        private static string ParseAMAVdoSSRX1(uint data, uint mask, byte shift)
         {
             string SSRX1 = null;
             uint parsedData = 0x00;
@@ -173,7 +173,7 @@ namespace FenraNex
             return SSRX1;
         }
 
-        private static string ParseAMOVdoSSRX2(uint data, uint mask, byte shift)
+        private static string ParseAMAVdoSSRX2(uint data, uint mask, byte shift)
         {
             string SSRX2 = null;
             uint parsedData = 0x00;
@@ -196,7 +196,7 @@ namespace FenraNex
         /// Maps the three-bit power code to a resource string. Code 7 has no enum member and falls
         /// to the Invalid string, and so would any value a wider mask produced.
         /// </summary>
-        private static string ParseAMOVdoVConnPower(uint data, uint mask, byte shift)
+        private static string ParseAMAVdoVConnPower(uint data, uint mask, byte shift)
         {
             string vconnpow = null;
             CyVconnPower parsedData = CyVconnPower.V_CONN_POWER_1W;
@@ -239,7 +239,7 @@ namespace FenraNex
         /// Any non-zero masked result reads as YES, so the answer does not depend on which bit the
         /// mask selects.
         /// </summary>
-        private static string ParseAMOVdoVConnReq(uint data, uint mask, byte shift)
+        private static string ParseAMAVdoVConnReq(uint data, uint mask, byte shift)
         {
             string vConnReq = null;
             uint parsedData = 0x00;
@@ -256,7 +256,7 @@ namespace FenraNex
             return vConnReq;
         }
 
-        private static string ParseAMOVdoVbusReq(uint data, uint mask, byte shift)
+        private static string ParseAMAVdoVbusReq(uint data, uint mask, byte shift)
         {
             string vBusReq = null;
             uint parsedData = 0x00;
@@ -276,7 +276,7 @@ namespace FenraNex
         /// <summary>
         /// Compares the raw masked value against CyUsbSupport codes. Codes 4..7 display as Invalid.
         /// </summary>
-        private static string ParseAMOVdoUsbSignal(uint data, uint mask)
+        private static string ParseAMAVdoUsbSignal(uint data, uint mask)
         {
             string usbSignal = null;
             uint parsedData = 0x00;

@@ -13,7 +13,7 @@ namespace FenraNex
         private const byte RIGHT_SHIFT_20 = 20;
         private const uint GET_BATTERY_MAX_VOLT_MASK = 0x3FF00000;
         private const uint GET_BATTERY_MIN_VOLT_MASK = 0xFFC00;
-        private const uint GET_BATTERY_MAX_CURRENT_MASK = 0x3FF;
+        private const uint GET_BATTERY_MAX_POWER_MASK = 0x3FF;
 
 
 
@@ -31,9 +31,9 @@ namespace FenraNex
         public string MinVolt { get; private set; }
 
         /// <summary>
-        /// Get maximum allowable current
+        /// Get maximum allowable power
         /// </summary>
-        public string MaxAllowableCurrent { get; private set; }
+        public string MaxAllowablePower { get; private set; }
 
         /// <summary>
         /// Constructor
@@ -44,7 +44,7 @@ namespace FenraNex
             Type = Properties.Resources.Battery;
             MaxVolt = ParseSinkPowerSupplyBatteryMaxVolt(data, GET_BATTERY_MAX_VOLT_MASK, RIGHT_SHIFT_20);
             MinVolt = ParseSinkPowerSupplyBatteryMinVolt(data, GET_BATTERY_MIN_VOLT_MASK, RIGHT_SHIFT_10);
-            MaxAllowableCurrent = ParseSinkPowerSupplyBatteryMaxCurrent(data, GET_BATTERY_MAX_CURRENT_MASK);
+            MaxAllowablePower = ParseSinkPowerSupplyBatteryMaxPower(data, GET_BATTERY_MAX_POWER_MASK);
         }
         /// <summary>
         /// Get maximum voltage
@@ -106,11 +106,11 @@ namespace FenraNex
         }
 
         /// <summary>
-        /// Get maximum allowable current
+        /// Get maximum allowable power
         /// </summary>
         /// <param name="data"></param>
         /// <param name="mask"></param>
-        private static string ParseSinkPowerSupplyBatteryMaxCurrent(uint data, uint mask)
+        private static string ParseSinkPowerSupplyBatteryMaxPower(uint data, uint mask)
         {
             string result = string.Empty;
             float temp;

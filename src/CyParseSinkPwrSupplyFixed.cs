@@ -109,7 +109,7 @@ namespace FenraNex
             Type = Properties.Resources.Fixed;
             DualRolePwr = ParseSinkPowerSupplyFixedDualRolePow(data, GET_FIX_DR_POW_MASK, RIGHT_SHIFT_29);
             HigherCapability = ParseSinkPowerSupplyFixedHigherCap(data, GET_FIX_HIG_CAP_MASK, RIGHT_SHIFT_28);
-            ExtPwr = ParseSinkPowerSupplyFixedExtPowerd(data, GET_FIX_EXT_POW_MASK, RIGHT_SHIFT_27);
+            ExtPwr = ParseSinkPowerSupplyFixedExtPowered(data, GET_FIX_EXT_POW_MASK, RIGHT_SHIFT_27);
             UsbCommnCapable = ParseSinkPowerSupplyFixedUsbCommCap(data, GET_FIX_USB_COMMN_CAP_MASK, RIGHT_SHIFT_26);
             DataRoleSwap = ParseSinkPowerSupplyFixedDataRoleSwap(data, GET_FIX_DR_SWAP_MASK, RIGHT_SHIFT_25);
             // Reserved is always shown as the zero resource rather than being read from the data.
@@ -139,7 +139,7 @@ namespace FenraNex
         /// <summary>
         /// Parse external power
         /// </summary>
-        private static string ParseSinkPowerSupplyFixedExtPowerd(uint data, uint mask, byte shift)
+        private static string ParseSinkPowerSupplyFixedExtPowered(uint data, uint mask, byte shift)
         {
             uint temp = (data & mask) >> shift;
             return CheckForBitSet(temp);

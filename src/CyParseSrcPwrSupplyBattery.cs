@@ -18,7 +18,7 @@ namespace FenraNex
         private const byte RIGHT_SHIFT_20 = 20;
         private const uint GET_BATTERY_MAX_VOLT_MASK = 0x3FF00000;
         private const uint GET_BATTERY_MIN_VOLT_MASK = 0x000FFC00;
-        private const uint GET_BATTERY_MAX_CURRENT_MASK = 0x000003FF;
+        private const uint GET_BATTERY_MAX_POWER_MASK = 0x000003FF;
 
         /// <summary>
         /// Get Battery type Power Supply Type
@@ -35,7 +35,7 @@ namespace FenraNex
         /// <summary>
         /// Get Battery type Power Supply Maximum allowable Power(250mW unit)
         /// </summary>
-        public string MaxAllowableCurrent { get; private set; }
+        public string MaxAllowablePower { get; private set; }
 
         /// <summary>
         /// Constructor used to initialize the SOURCE_CAPABILITY data object with BATTERY POWER SUPPLY type
@@ -47,7 +47,7 @@ namespace FenraNex
             MaxVolt = ParseSourcePowerSupplyBatteryMaxVolt(data, GET_BATTERY_MAX_VOLT_MASK, RIGHT_SHIFT_20);
             MinVolt = ParseSourcePowerSupplyBatteryMinVolt(data, GET_BATTERY_MIN_VOLT_MASK, RIGHT_SHIFT_10);
             // A shift of 0 is passed because this field already occupies the lowest 10 bits.
-            MaxAllowableCurrent = ParseSourcePowerSupplyBatteryMaxCurrent(data, GET_BATTERY_MAX_CURRENT_MASK, 0);
+            MaxAllowablePower = ParseSourcePowerSupplyBatteryMaxPower(data, GET_BATTERY_MAX_POWER_MASK, 0);
         }
 
         /// <summary>
@@ -114,27 +114,27 @@ namespace FenraNex
         /// <param name="data">BATTERY POWER SUPPLY data object parsed from USB HID report</param>
         /// <param name="mask">Mask value to extract the maximum power of BATTERY type power supply</param>
         /// <param name="shift">Shift value to get the proper maximum power value</param>
-        private static string ParseSourcePowerSupplyBatteryMaxCurrent(uint data, uint mask, byte shift)
+        private static string ParseSourcePowerSupplyBatteryMaxPower(uint data, uint mask, byte shift)
         {
-            string strMaxBatteryCurr = string.Empty;
+            string strMaxBatteryPower = string.Empty;
             /*Maximum Power of BATTERY type power supply*/
-            float tempMaxCurr;
-            uint batMaxCurr = 0;
-            batMaxCurr = ((data & mask) >> shift);
+            float tempMaxPower;
+            uint batMaxPower = 0;
+            batMaxPower = ((data & mask) >> shift);
             // This field holds power in 250 mW units. Example: raw 100 gives 25 W, shown as a
             // whole number.
-            tempMaxCurr = batMaxCurr * 250;
-            tempMaxCurr = (tempMaxCurr / 1000);
+            tempMaxPower = batMaxPower * 250;
+            tempMaxPower = (tempMaxPower / 1000);
             /*Check if its not a flouting number*/
-            if ((tempMaxCurr % 1) == 0)
+            if ((tempMaxPower % 1) == 0)
             {
-                strMaxBatteryCurr = batMaxCurr + Resources.OpenBraces + tempMaxCurr + Resources.Watt + Resources.CloseBraces;
+                strMaxBatteryPower = batMaxPower + Resources.OpenBraces + tempMaxPower + Resources.Watt + Resources.CloseBraces;
             }
             else
             {
-                strMaxBatteryCurr = batMaxCurr + Resources.OpenBraces + string.Format(Resources.Precision2Digit, tempMaxCurr) + Resources.Watt + Resources.CloseBraces;
+                strMaxBatteryPower = batMaxPower + Resources.OpenBraces + string.Format(Resources.Precision2Digit, tempMaxPower) + Resources.Watt + Resources.CloseBraces;
             }
-            return strMaxBatteryCurr;
+            return strMaxBatteryPower;
         }
     } /*End of the class*/
 } /*End of the namespace*/

@@ -103,7 +103,7 @@ namespace FenraNex
             
             DualRolePwr = ParseSourcePowerSupplyFixedDualRolePow(data, GET_FIX_DR_POW_MASK, RIGHT_SHIFT_29);
             UsbSuspend = ParseSourcePowerSupplyFixedUsbSuspend(data, GET_FIX_HIG_CAP_MASK, RIGHT_SHIFT_28);
-            ExtPwr = ParseSourcePowerSupplyFixedExtPowerd(data, GET_FIX_EXT_POW_MASK, RIGHT_SHIFT_27);
+            ExtPwr = ParseSourcePowerSupplyFixedExtPowered(data, GET_FIX_EXT_POW_MASK, RIGHT_SHIFT_27);
             UsbCommnCapable = ParseSourcePowerSupplyFixedUsbCommCap(data, GET_FIX_USB_COMMN_CAP_MASK, RIGHT_SHIFT_26);
             DataRoleSwap = ParseSourcePowerSupplyFixedDataRoleSwap(data, GET_FIX_DR_SWAP_MASK, RIGHT_SHIFT_25);
             /*Reserved bits-should be ignored*/
@@ -149,7 +149,7 @@ namespace FenraNex
         /// <param name="data">FIXED POWER SUPPLY data object parsed from USB HID report</param>
         /// <param name="mask">Mask value to extract the Source's Externally powered status on its VBUS</param>
         /// <param name="shift">Shift value to get the proper Externally powered status of Source</param>
-        private static string ParseSourcePowerSupplyFixedExtPowerd(uint data, uint mask, byte shift)
+        private static string ParseSourcePowerSupplyFixedExtPowered(uint data, uint mask, byte shift)
         {
             /*Externally Power supplied status of FIX power supply*/
             uint tempExtPwred;

@@ -18,13 +18,9 @@ namespace FenraNex
         /// </summary>
         private CyParseCCMessage m_parsedCCMsg;
 
-        /// <summary>
-        /// Despite the "ERROR" prefix, the paired fore colour below is used on every object header
-        /// row, not just on error rows.
-        /// </summary>
         private static Color CCMSG_ERROR_BACK_COLOR = Color.Tomato;
         private static Color DATAGRID_BACK_COLOR = Color.AliceBlue;
-        private static Color CCMSG_ERROR_FORE_COLOR = Color.White;
+        private static Color CCMSG_OBJ_HDR_FORE_COLOR = Color.White;
         private static Color CCMSG_OBJ_HDR_BACK_COLOR = Color.SteelBlue;
         /// <summary>
         /// Shared by all value-row labels. It is created once per process from a resource font
@@ -47,8 +43,8 @@ namespace FenraNex
         /// Compared with vdmHeader.StructuredVDM. Only 0 selects the unstructured layout; any other
         /// value is treated as structured in UpdateUiVDM.
         /// </summary>
-        private static uint STRUCTURED_VMD = 1;
-        private static uint UNSTRUCTURED_VMD = 0;
+        private static uint STRUCTURED_VDM = 1;
+        private static uint UNSTRUCTURED_VDM = 0;
 
         /// <summary>
         /// Tracks whether the VDM header object, which is always the first data object, has already
@@ -60,12 +56,11 @@ namespace FenraNex
 
         /// <summary>
         /// These are uint copies of the enum values, so they compare directly with the uint
-        /// PwrSupply field without a cast at each use. For example, PWR_SUPPLY_BATTERY is (byte)1 +
-        /// 0, which is 1u.
+        /// PwrSupply field without a cast at each use. For example, PWR_SUPPLY_BATTERY is 1u.
         /// </summary>
-        private static uint PWR_SUPPLY_FIXED = (byte)FenraNex.CyUpdateUIForCCMessage.CySourceSinkPwrSupply.PWR_SUPPLY_FIXED + 0;
-        private static uint PWR_SUPPLY_BATTERY = (byte)FenraNex.CyUpdateUIForCCMessage.CySourceSinkPwrSupply.PWR_SUPPLY_BATTERY + 0;
-        private static uint PWR_SUPPLY_VARIABLE = (byte)FenraNex.CyUpdateUIForCCMessage.CySourceSinkPwrSupply.PWR_SUPPLY_VARIABLE + 0; 
+        private static uint PWR_SUPPLY_FIXED = (uint)CySourceSinkPwrSupply.PWR_SUPPLY_FIXED;
+        private static uint PWR_SUPPLY_BATTERY = (uint)CySourceSinkPwrSupply.PWR_SUPPLY_BATTERY;
+        private static uint PWR_SUPPLY_VARIABLE = (uint)CySourceSinkPwrSupply.PWR_SUPPLY_VARIABLE; 
 
 
         /// <summary>
@@ -168,14 +163,14 @@ namespace FenraNex
             row1.Cells[0].Style.Font = new Font(CCGxProAnalyzer.Properties.Resources.FontCourierNew,
                                                 10,
                                                 FontStyle.Bold);
-            row1.Cells[0].Style.ForeColor = CCMSG_ERROR_FORE_COLOR;
+            row1.Cells[0].Style.ForeColor = CCMSG_OBJ_HDR_FORE_COLOR;
             row1.Cells[0].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
             row1.Cells[1].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
             row1.Cells[1].Value = parsedCCMsg.Header;
             row1.Cells[1].Style.Font = new Font(CCGxProAnalyzer.Properties.Resources.FontCourierNew,
                                                 10,
                                                 FontStyle.Bold);
-            row1.Cells[1].Style.ForeColor = CCMSG_ERROR_FORE_COLOR;
+            row1.Cells[1].Style.ForeColor = CCMSG_OBJ_HDR_FORE_COLOR;
             row1.Cells[1].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
 
             dgv.Rows.Add(row1);
@@ -279,14 +274,14 @@ namespace FenraNex
         /// Unstructured VDMs show only their type and the vendor-defined payload.
         /// </summary>
         static private void UpdateUiUnStructuredVDM(DataGridView dgv,
-                                                    CyParseUnStructuredVDM unStructuredVMD)
+                                                    CyParseUnStructuredVDM unStructuredVDM)
         {
             DataGridViewRow row1 = (DataGridViewRow)dgv.Rows[0].Clone();
 
             row1.DefaultCellStyle.BackColor = DATAGRID_BACK_COLOR;
             row1.Cells[0].Style.Font = ValueColumnFont;
             row1.Cells[0].Value = CCGxProAnalyzer.Properties.Resources.VdmType;
-            row1.Cells[1].Value = unStructuredVMD.VDMType;
+            row1.Cells[1].Value = unStructuredVDM.VDMType;
             dgv.Rows.Add(row1);
 
             DataGridViewRow row3 = (DataGridViewRow)dgv.Rows[0].Clone();
@@ -294,7 +289,7 @@ namespace FenraNex
             row3.DefaultCellStyle.BackColor = DATAGRID_BACK_COLOR;
             row3.Cells[0].Style.Font = ValueColumnFont;
             row3.Cells[0].Value = CCGxProAnalyzer.Properties.Resources.VendorUse;
-            row3.Cells[1].Value = unStructuredVMD.Vendor;
+            row3.Cells[1].Value = unStructuredVDM.Vendor;
             dgv.Rows.Add(row3);
         }
 
@@ -474,13 +469,13 @@ namespace FenraNex
             rowO.Cells[0].Style.Font = new Font(CCGxProAnalyzer.Properties.Resources.FontCourierNew,
                                                 10,
                                                 FontStyle.Bold);
-            rowO.Cells[0].Style.ForeColor = CCMSG_ERROR_FORE_COLOR;
+            rowO.Cells[0].Style.ForeColor = CCMSG_OBJ_HDR_FORE_COLOR;
             rowO.Cells[0].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
             rowO.Cells[1].Value = idHeader.Item;
             rowO.Cells[1].Style.Font = new Font(CCGxProAnalyzer.Properties.Resources.FontCourierNew,
                                                 10,
                                                 FontStyle.Bold);
-            rowO.Cells[1].Style.ForeColor = CCMSG_ERROR_FORE_COLOR;
+            rowO.Cells[1].Style.ForeColor = CCMSG_OBJ_HDR_FORE_COLOR;
             rowO.Cells[1].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
             dgv.Rows.Add(rowO);
 
@@ -515,14 +510,14 @@ namespace FenraNex
             row0.Cells[0].Style.Font = new Font(CCGxProAnalyzer.Properties.Resources.FontCourierNew,
                                                 10,
                                                 FontStyle.Bold);
-            row0.Cells[0].Style.ForeColor = CCMSG_ERROR_FORE_COLOR;
+            row0.Cells[0].Style.ForeColor = CCMSG_OBJ_HDR_FORE_COLOR;
             row0.Cells[0].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
             row0.Cells[1].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
             row0.Cells[1].Value = certStatVDO.Item;
             row0.Cells[1].Style.Font = new Font(CCGxProAnalyzer.Properties.Resources.FontCourierNew,
                                                 10,
                                                 FontStyle.Bold);
-            row0.Cells[1].Style.ForeColor = CCMSG_ERROR_FORE_COLOR;
+            row0.Cells[1].Style.ForeColor = CCMSG_OBJ_HDR_FORE_COLOR;
             row0.Cells[1].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
             dgv.Rows.Add(row0);
 
@@ -555,14 +550,14 @@ namespace FenraNex
             row0.Cells[0].Style.Font = new Font(CCGxProAnalyzer.Properties.Resources.FontCourierNew,
                                                 10,
                                                 FontStyle.Bold);
-            row0.Cells[0].Style.ForeColor = CCMSG_ERROR_FORE_COLOR;
+            row0.Cells[0].Style.ForeColor = CCMSG_OBJ_HDR_FORE_COLOR;
             row0.Cells[0].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
             row0.Cells[1].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
             row0.Cells[1].Value = prodVDO.Value;
             row0.Cells[1].Style.Font = new Font(CCGxProAnalyzer.Properties.Resources.FontCourierNew,
                                                 10,
                                                 FontStyle.Bold);
-            row0.Cells[1].Style.ForeColor = CCMSG_ERROR_FORE_COLOR;
+            row0.Cells[1].Style.ForeColor = CCMSG_OBJ_HDR_FORE_COLOR;
             row0.Cells[1].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
             dgv.Rows.Add(row0);
 
@@ -738,14 +733,14 @@ namespace FenraNex
             row0.Cells[0].Style.Font = new Font(CCGxProAnalyzer.Properties.Resources.FontCourierNew,
                                                 10,
                                                 FontStyle.Bold);
-            row0.Cells[0].Style.ForeColor = CCMSG_ERROR_FORE_COLOR;
+            row0.Cells[0].Style.ForeColor = CCMSG_OBJ_HDR_FORE_COLOR;
             row0.Cells[0].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
             row0.Cells[1].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
             row0.Cells[1].Value = cableVDO.Value;
             row0.Cells[1].Style.Font = new Font(CCGxProAnalyzer.Properties.Resources.FontCourierNew,
                                                 10,
                                                 FontStyle.Bold);
-            row0.Cells[1].Style.ForeColor = CCMSG_ERROR_FORE_COLOR;
+            row0.Cells[1].Style.ForeColor = CCMSG_OBJ_HDR_FORE_COLOR;
             row0.Cells[1].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
             dgv.Rows.Add(row0);
 
@@ -892,13 +887,13 @@ namespace FenraNex
             rowV.Cells[0].Style.Font = new Font(CCGxProAnalyzer.Properties.Resources.FontCourierNew,
                                                 10,
                                                 FontStyle.Bold);
-            rowV.Cells[0].Style.ForeColor = CCMSG_ERROR_FORE_COLOR;
+            rowV.Cells[0].Style.ForeColor = CCMSG_OBJ_HDR_FORE_COLOR;
             rowV.Cells[0].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
             rowV.Cells[1].Value = amaVdo.Value;
             rowV.Cells[1].Style.Font = new Font(CCGxProAnalyzer.Properties.Resources.FontCourierNew,
                                                 10,
                                                 FontStyle.Bold);
-            rowV.Cells[1].Style.ForeColor = CCMSG_ERROR_FORE_COLOR;
+            rowV.Cells[1].Style.ForeColor = CCMSG_OBJ_HDR_FORE_COLOR;
             rowV.Cells[1].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
             dgv.Rows.Add(rowV);
 
@@ -976,7 +971,7 @@ namespace FenraNex
         /// The SVID index properties are spliced into the labels, so each row names which SVID it
         /// shows. For example, index 2 gives "SVID" + 2 + the lower/upper suffix.
         /// </summary>
-        static private void UpdateUiVDMiscoverSVID(DataGridView dgv,
+        static private void UpdateUiVDMDiscoverSVID(DataGridView dgv,
                                                    CyParseVDMDiscoverSVID discoverSVID)
         {
             DataGridViewRow row0 = (DataGridViewRow)dgv.Rows[0].Clone();
@@ -985,13 +980,13 @@ namespace FenraNex
             row0.Cells[0].Style.Font = new Font(CCGxProAnalyzer.Properties.Resources.FontCourierNew,
                                                 10,
                                                 FontStyle.Bold);
-            row0.Cells[0].Style.ForeColor = CCMSG_ERROR_FORE_COLOR;
+            row0.Cells[0].Style.ForeColor = CCMSG_OBJ_HDR_FORE_COLOR;
             row0.Cells[0].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
             row0.Cells[1].Value = discoverSVID.Value;
             row0.Cells[1].Style.Font = new Font(CCGxProAnalyzer.Properties.Resources.FontCourierNew,
                                                 10,
                                                 FontStyle.Bold);
-            row0.Cells[1].Style.ForeColor = CCMSG_ERROR_FORE_COLOR;
+            row0.Cells[1].Style.ForeColor = CCMSG_OBJ_HDR_FORE_COLOR;
             row0.Cells[1].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
             dgv.Rows.Add(row0);
 
@@ -1102,13 +1097,13 @@ namespace FenraNex
             rowO.Cells[0].Style.Font = new Font(CCGxProAnalyzer.Properties.Resources.FontCourierNew,
                                                 10,
                                                 FontStyle.Bold);
-            rowO.Cells[0].Style.ForeColor = CCMSG_ERROR_FORE_COLOR;
+            rowO.Cells[0].Style.ForeColor = CCMSG_OBJ_HDR_FORE_COLOR;
             rowO.Cells[0].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
             rowO.Cells[1].Value = discoverModes.Value;
             rowO.Cells[1].Style.Font = new Font(CCGxProAnalyzer.Properties.Resources.FontCourierNew,
                                                 10,
                                                 FontStyle.Bold);
-            rowO.Cells[1].Style.ForeColor = CCMSG_ERROR_FORE_COLOR;
+            rowO.Cells[1].Style.ForeColor = CCMSG_OBJ_HDR_FORE_COLOR;
             rowO.Cells[1].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
             dgv.Rows.Add(rowO);
 
@@ -1245,13 +1240,13 @@ namespace FenraNex
             rowO.Cells[0].Style.Font = new Font(CCGxProAnalyzer.Properties.Resources.FontCourierNew,
                                                 10,
                                                 FontStyle.Bold);
-            rowO.Cells[0].Style.ForeColor = CCMSG_ERROR_FORE_COLOR;
+            rowO.Cells[0].Style.ForeColor = CCMSG_OBJ_HDR_FORE_COLOR;
             rowO.Cells[0].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
             rowO.Cells[1].Value = displayPortStatus.Value;
             rowO.Cells[1].Style.Font = new Font(CCGxProAnalyzer.Properties.Resources.FontCourierNew,
                                                 10,
                                                 FontStyle.Bold);
-            rowO.Cells[1].Style.ForeColor = CCMSG_ERROR_FORE_COLOR;
+            rowO.Cells[1].Style.ForeColor = CCMSG_OBJ_HDR_FORE_COLOR;
             rowO.Cells[1].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
             dgv.Rows.Add(rowO);
 
@@ -1315,7 +1310,7 @@ namespace FenraNex
             }
             rowO.Cells[0].Value = tempStatus;
             rowO.Cells[0].Style.Font = new Font(dgv.Font, FontStyle.Bold);
-            rowO.Cells[0].Style.ForeColor = CCMSG_ERROR_FORE_COLOR;
+            rowO.Cells[0].Style.ForeColor = CCMSG_OBJ_HDR_FORE_COLOR;
             rowO.Cells[0].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
             rowO.Cells[1].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
             if (DisplayPort != DISPLAY_PORT_SET)
@@ -1372,13 +1367,13 @@ namespace FenraNex
             rowO.Cells[0].Style.Font = new Font(CCGxProAnalyzer.Properties.Resources.FontCourierNew,
                                                 10,
                                                 FontStyle.Bold);
-            rowO.Cells[0].Style.ForeColor = CCMSG_ERROR_FORE_COLOR;
+            rowO.Cells[0].Style.ForeColor = CCMSG_OBJ_HDR_FORE_COLOR;
             rowO.Cells[0].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
             rowO.Cells[1].Value = displayPortConfig.Value;
             rowO.Cells[1].Style.Font = new Font(CCGxProAnalyzer.Properties.Resources.FontCourierNew,
                                                 10,
                                                 FontStyle.Bold);
-            rowO.Cells[1].Style.ForeColor = CCMSG_ERROR_FORE_COLOR;
+            rowO.Cells[1].Style.ForeColor = CCMSG_OBJ_HDR_FORE_COLOR;
             rowO.Cells[1].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
             dgv.Rows.Add(rowO);
         }
@@ -1432,13 +1427,13 @@ namespace FenraNex
             rowO.Cells[0].Style.Font = new Font(CCGxProAnalyzer.Properties.Resources.FontCourierNew,
                                                 10,
                                                 FontStyle.Bold);
-            rowO.Cells[0].Style.ForeColor = CCMSG_ERROR_FORE_COLOR;
+            rowO.Cells[0].Style.ForeColor = CCMSG_OBJ_HDR_FORE_COLOR;
             rowO.Cells[0].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
             rowO.Cells[1].Value = displayPortConfig.Value;
             rowO.Cells[1].Style.Font = new Font(CCGxProAnalyzer.Properties.Resources.FontCourierNew,
                                                 10,
                                                 FontStyle.Bold);
-            rowO.Cells[1].Style.ForeColor = CCMSG_ERROR_FORE_COLOR;
+            rowO.Cells[1].Style.ForeColor = CCMSG_OBJ_HDR_FORE_COLOR;
             rowO.Cells[1].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
             dgv.Rows.Add(rowO);
 
@@ -1494,7 +1489,7 @@ namespace FenraNex
 
                     // Picks "SVID" or "VID" for the vendor ID label. For example, a structured VDM
                     // is labelled as vendor ID (SVID) followed by the bit range.
-                    if (vdmHeader.StructuredVDM == STRUCTURED_VMD)
+                    if (vdmHeader.StructuredVDM == STRUCTURED_VDM)
                     {
                         tempStr = new StringBuilder(CCGxProAnalyzer.Properties.Resources.SVIDString);
                     }
@@ -1508,7 +1503,7 @@ namespace FenraNex
                                                         10,
                                                         FontStyle.Bold);
                     rowO.Cells[0].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
-                    rowO.Cells[0].Style.ForeColor = CCMSG_ERROR_FORE_COLOR;
+                    rowO.Cells[0].Style.ForeColor = CCMSG_OBJ_HDR_FORE_COLOR;
                     rowO.Cells[1].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
                     dgv.Rows.Add(rowO);
 
@@ -1519,13 +1514,13 @@ namespace FenraNex
                                                         10,
                                                         FontStyle.Bold);
                     row1.Cells[0].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
-                    row1.Cells[0].Style.ForeColor = CCMSG_ERROR_FORE_COLOR;
+                    row1.Cells[0].Style.ForeColor = CCMSG_OBJ_HDR_FORE_COLOR;
                     row1.Cells[1].Value = vdmHeader.Value;
                     row1.Cells[1].Style.Font = new Font(CCGxProAnalyzer.Properties.Resources.FontCourierNew,
                                                         10,
                                                         FontStyle.Bold);
                     row1.Cells[1].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
-                    row1.Cells[1].Style.ForeColor = CCMSG_ERROR_FORE_COLOR;
+                    row1.Cells[1].Style.ForeColor = CCMSG_OBJ_HDR_FORE_COLOR;
                     dgv.Rows.Add(row1);
 
 
@@ -1536,7 +1531,7 @@ namespace FenraNex
                     row2.Cells[1].Value = vdmHeader.VendorID;
                     dgv.Rows.Add(row2);
 
-                    if (vdmHeader.StructuredVDM == UNSTRUCTURED_VMD)
+                    if (vdmHeader.StructuredVDM == UNSTRUCTURED_VDM)
                     {
                         UpdateUiUnStructuredVDM(dgv, vdmHeader.UnStructuredVDMData);
                     }
@@ -1558,7 +1553,7 @@ namespace FenraNex
                             UpdateUiVDMDiscoverIdentity(dgv, dataObjIdx, parsedVDM.DiscoverIdentity[dataObjIdx]);
                             break;
                         case (byte)CyCmdType.COMMAND_TYPE_DISCOVER_SVID_VDO:
-                            UpdateUiVDMiscoverSVID(dgv, parsedVDM.DiscoverSVID[dataObjIdx]);
+                            UpdateUiVDMDiscoverSVID(dgv, parsedVDM.DiscoverSVID[dataObjIdx]);
                             break;
                         case (byte)CyCmdType.COMMAND_TYPE_DISCOVER_MODE:
                             DisplayPort = vdmHeader.DisplayPort;
@@ -1606,7 +1601,7 @@ namespace FenraNex
             dgv.Rows.Add(row2);
         }
 
-        static private void UpdateUiSourcePowerSupplyFixedExtPowerd(DataGridView dgv,
+        static private void UpdateUiSourcePowerSupplyFixedExtPowered(DataGridView dgv,
                                                                     CyParseSrcPwrSupplyFixed srcFixed)
         {
             DataGridViewRow row3 = (DataGridViewRow)dgv.Rows[0].Clone();
@@ -1694,7 +1689,7 @@ namespace FenraNex
 
             UpdateUiSourcePowerSupplyFixedDualRolePow(dgv, srcFixed);
             UpdateUiSourcePowerSupplyFixedUsbSuspend(dgv, srcFixed);
-            UpdateUiSourcePowerSupplyFixedExtPowerd(dgv, srcFixed);
+            UpdateUiSourcePowerSupplyFixedExtPowered(dgv, srcFixed);
             UpdateUiSourcePowerSupplyFixedUsbCommCap(dgv, srcFixed);
             UpdateUiSourcePowerSupplyFixedDataRoleSwap(dgv, srcFixed);
 
@@ -1742,7 +1737,7 @@ namespace FenraNex
             row3.DefaultCellStyle.BackColor = DATAGRID_BACK_COLOR;
             row3.Cells[0].Style.Font = ValueColumnFont;
             row3.Cells[0].Value = CCGxProAnalyzer.Properties.Resources.MaxAllowablePowerBits;
-            row3.Cells[1].Value = srcbattery.MaxAllowableCurrent;
+            row3.Cells[1].Value = srcbattery.MaxAllowablePower;
             dgv.Rows.Add(row3);
         }
 
@@ -1798,11 +1793,11 @@ namespace FenraNex
                 StringBuilder tempStr = new StringBuilder(CCGxProAnalyzer.Properties.Resources.PwrDataObjSrc + (idx + 1));
                 rowO.Cells[0].Value = tempStr;
                 rowO.Cells[0].Style.Font = new Font(dgv.Font, FontStyle.Bold);
-                rowO.Cells[0].Style.ForeColor = CCMSG_ERROR_FORE_COLOR;
+                rowO.Cells[0].Style.ForeColor = CCMSG_OBJ_HDR_FORE_COLOR;
                 rowO.Cells[0].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
                 rowO.Cells[1].Value = srcCapability.DataObjValue[idx];
                 rowO.Cells[1].Style.Font = new Font(dgv.Font, FontStyle.Bold);
-                rowO.Cells[1].Style.ForeColor = CCMSG_ERROR_FORE_COLOR;
+                rowO.Cells[1].Style.ForeColor = CCMSG_OBJ_HDR_FORE_COLOR;
                 rowO.Cells[1].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
                 dgv.Rows.Add(rowO);
 
@@ -1822,10 +1817,9 @@ namespace FenraNex
         }
 
         /// <summary>
-        /// Despite the name, this writes the Fixed supply-type row. It is used only by the sink
-        /// fixed layout.
+        /// Writes the Fixed supply-type row of the sink fixed layout.
         /// </summary>
-        static private void UpdateUiSinkPowerSupplyBatteryType(DataGridView dgv)
+        static private void UpdateUiSinkPowerSupplyFixedType(DataGridView dgv)
         {
             DataGridViewRow row0 = (DataGridViewRow)dgv.Rows[0].Clone();
             row0.DefaultCellStyle.BackColor = DATAGRID_BACK_COLOR;
@@ -1835,7 +1829,7 @@ namespace FenraNex
             dgv.Rows.Add(row0);
         }
 
-        static private void UpdateUiSinkPowerSupplyBatteryDualRolePower(DataGridView dgv,
+        static private void UpdateUiSinkPowerSupplyFixedDualRolePower(DataGridView dgv,
                                                                         CyParseSinkPwrSupplyFixed sinkFixed)
         {
             DataGridViewRow row1 = (DataGridViewRow)dgv.Rows[0].Clone();
@@ -1847,7 +1841,7 @@ namespace FenraNex
             dgv.Rows.Add(row1);
         }
 
-        static private void UpdateUiSinkPowerSupplyBatteryHigherCap(DataGridView dgv,
+        static private void UpdateUiSinkPowerSupplyFixedHigherCap(DataGridView dgv,
                                                                     CyParseSinkPwrSupplyFixed sinkFixed)
         {
             DataGridViewRow row2 = (DataGridViewRow)dgv.Rows[0].Clone();
@@ -1859,7 +1853,7 @@ namespace FenraNex
             dgv.Rows.Add(row2);
         }
 
-        static private void UpdateUiSinkPowerSupplyBatteryExtPow(DataGridView dgv,
+        static private void UpdateUiSinkPowerSupplyFixedExtPow(DataGridView dgv,
                                                                  CyParseSinkPwrSupplyFixed sinkFixed)
         {
             DataGridViewRow row3 = (DataGridViewRow)dgv.Rows[0].Clone();
@@ -1870,7 +1864,7 @@ namespace FenraNex
             dgv.Rows.Add(row3);
         }
 
-        static private void UpdateUiSinkPowerSupplyBatteryUsbCommCapable(DataGridView dgv,
+        static private void UpdateUiSinkPowerSupplyFixedUsbCommCapable(DataGridView dgv,
                                                                          CyParseSinkPwrSupplyFixed sinkFixed)
         {
             DataGridViewRow row4 = (DataGridViewRow)dgv.Rows[0].Clone();
@@ -1882,7 +1876,7 @@ namespace FenraNex
             dgv.Rows.Add(row4);
         }
 
-        static private void UpdateUiSinkPowerSupplyBatteryRoleSwap(DataGridView dgv,
+        static private void UpdateUiSinkPowerSupplyFixedRoleSwap(DataGridView dgv,
                                                                    CyParseSinkPwrSupplyFixed sinkFixed)
         {
             DataGridViewRow row5 = (DataGridViewRow)dgv.Rows[0].Clone();
@@ -1893,7 +1887,7 @@ namespace FenraNex
             dgv.Rows.Add(row5);
         }
 
-        static private void UpdateUiSinkPowerSupplyBatteryVolt(DataGridView dgv,
+        static private void UpdateUiSinkPowerSupplyFixedVolt(DataGridView dgv,
                                                                CyParseSinkPwrSupplyFixed sinkFixed)
         {
             DataGridViewRow row7 = (DataGridViewRow)dgv.Rows[0].Clone();
@@ -1905,7 +1899,7 @@ namespace FenraNex
             dgv.Rows.Add(row7);
         }
 
-        static private void UpdateUiSinkPowerSupplyBatteryOpeCurrent(DataGridView dgv,
+        static private void UpdateUiSinkPowerSupplyFixedOpeCurrent(DataGridView dgv,
                                                                      CyParseSinkPwrSupplyFixed sinkFixed)
         {
             DataGridViewRow row8 = (DataGridViewRow)dgv.Rows[0].Clone();
@@ -1949,23 +1943,22 @@ namespace FenraNex
             row3.DefaultCellStyle.BackColor = DATAGRID_BACK_COLOR;
             row3.Cells[0].Style.Font = ValueColumnFont;
             row3.Cells[0].Value = CCGxProAnalyzer.Properties.Resources.OperationalPwrIn250;
-            row3.Cells[1].Value = sinkBattery.MaxAllowableCurrent;
+            row3.Cells[1].Value = sinkBattery.MaxAllowablePower;
             dgv.Rows.Add(row3);
         }
 
         /// <summary>
-        /// Fixed sink PDO layout. The helpers carry "Battery" in their names but render
-        /// fixed-supply fields.
+        /// Fixed sink PDO layout.
         /// </summary>
         static private void UpdateUiSinkPowerSupplyFixed(DataGridView dgv,
                                                          CyParseSinkPwrSupplyFixed sinkFixed)
         {
-            UpdateUiSinkPowerSupplyBatteryType(dgv);
-            UpdateUiSinkPowerSupplyBatteryDualRolePower(dgv, sinkFixed);
-            UpdateUiSinkPowerSupplyBatteryHigherCap(dgv, sinkFixed);
-            UpdateUiSinkPowerSupplyBatteryExtPow(dgv, sinkFixed);
-            UpdateUiSinkPowerSupplyBatteryUsbCommCapable(dgv, sinkFixed);
-            UpdateUiSinkPowerSupplyBatteryRoleSwap(dgv, sinkFixed);
+            UpdateUiSinkPowerSupplyFixedType(dgv);
+            UpdateUiSinkPowerSupplyFixedDualRolePower(dgv, sinkFixed);
+            UpdateUiSinkPowerSupplyFixedHigherCap(dgv, sinkFixed);
+            UpdateUiSinkPowerSupplyFixedExtPow(dgv, sinkFixed);
+            UpdateUiSinkPowerSupplyFixedUsbCommCapable(dgv, sinkFixed);
+            UpdateUiSinkPowerSupplyFixedRoleSwap(dgv, sinkFixed);
             DataGridViewRow row6 = (DataGridViewRow)dgv.Rows[0].Clone();
             row6.DefaultCellStyle.BackColor = DATAGRID_BACK_COLOR;
             row6.Cells[0].Style.Font = ValueColumnFont;
@@ -1973,8 +1966,8 @@ namespace FenraNex
             row6.Cells[1].Value = sinkFixed.Reserved;
             dgv.Rows.Add(row6);
 
-            UpdateUiSinkPowerSupplyBatteryVolt(dgv, sinkFixed);
-            UpdateUiSinkPowerSupplyBatteryOpeCurrent(dgv, sinkFixed);
+            UpdateUiSinkPowerSupplyFixedVolt(dgv, sinkFixed);
+            UpdateUiSinkPowerSupplyFixedOpeCurrent(dgv, sinkFixed);
         }
 
         static private void UpdateUiSinkPowerSupplyVariable(DataGridView dgv,
@@ -2025,11 +2018,11 @@ namespace FenraNex
                 StringBuilder tempStr = new StringBuilder(CCGxProAnalyzer.Properties.Resources.PwrObjSink + (idx + 1));
                 rowO.Cells[0].Value = tempStr;
                 rowO.Cells[0].Style.Font = new Font(dgv.Font, FontStyle.Bold);
-                rowO.Cells[0].Style.ForeColor = CCMSG_ERROR_FORE_COLOR;
+                rowO.Cells[0].Style.ForeColor = CCMSG_OBJ_HDR_FORE_COLOR;
                 rowO.Cells[0].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
                 rowO.Cells[1].Value = sinkCapability.DataObjValue[idx];
                 rowO.Cells[1].Style.Font = new Font(dgv.Font, FontStyle.Bold);
-                rowO.Cells[1].Style.ForeColor = CCMSG_ERROR_FORE_COLOR;
+                rowO.Cells[1].Style.ForeColor = CCMSG_OBJ_HDR_FORE_COLOR;
                 rowO.Cells[1].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
                 dgv.Rows.Add(rowO);
 
@@ -2185,11 +2178,11 @@ namespace FenraNex
                 StringBuilder tempStr = new StringBuilder(CCGxProAnalyzer.Properties.Resources.ReqDataObj + (idx + 1));
                 rowO.Cells[0].Value = tempStr;
                 rowO.Cells[0].Style.Font = new Font(dgv.Font, FontStyle.Bold);
-                rowO.Cells[0].Style.ForeColor = CCMSG_ERROR_FORE_COLOR;
+                rowO.Cells[0].Style.ForeColor = CCMSG_OBJ_HDR_FORE_COLOR;
                 rowO.Cells[0].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
                 rowO.Cells[1].Value = requestData.DataObjValue;
                 rowO.Cells[1].Style.Font = new Font(dgv.Font, FontStyle.Bold);
-                rowO.Cells[1].Style.ForeColor = CCMSG_ERROR_FORE_COLOR;
+                rowO.Cells[1].Style.ForeColor = CCMSG_OBJ_HDR_FORE_COLOR;
                 rowO.Cells[1].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
                 dgv.Rows.Add(rowO);
 
@@ -2261,11 +2254,11 @@ namespace FenraNex
                 StringBuilder tempStr = new StringBuilder(CCGxProAnalyzer.Properties.Resources.BistDataObjMits + (idx + 1));
                 rowO.Cells[0].Value = tempStr;
                 rowO.Cells[0].Style.Font = new Font(dgv.Font, FontStyle.Bold);
-                rowO.Cells[0].Style.ForeColor = CCMSG_ERROR_FORE_COLOR;
+                rowO.Cells[0].Style.ForeColor = CCMSG_OBJ_HDR_FORE_COLOR;
                 rowO.Cells[0].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
                 rowO.Cells[1].Value = bistData.DataObjValue;
                 rowO.Cells[1].Style.Font = new Font(dgv.Font, FontStyle.Bold);
-                rowO.Cells[1].Style.ForeColor = CCMSG_ERROR_FORE_COLOR;
+                rowO.Cells[1].Style.ForeColor = CCMSG_OBJ_HDR_FORE_COLOR;
                 rowO.Cells[1].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
                 rowO.Cells[1].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
                 dgv.Rows.Add(rowO);

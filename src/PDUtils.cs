@@ -556,7 +556,7 @@ namespace FenraNex
             // The firmware version is bits 27..24. For example, 0xA3000000 gives 3.
             FWversion = ((data & GET_FW_VER_MASK) >> RIGHT_SHIFT_24).ToString();
             Reserved = CCGxProAnalyzer.Properties.Resources.Value0;
-            CableType = ParseCableVdocableType(data, GET_CABLE_TYPE_MASK, RIGHT_SHIFT_18);
+            CableType = ParseCableVdoCableType(data, GET_CABLE_TYPE_MASK, RIGHT_SHIFT_18);
             PlugorRecpt = ParseCableVdoCtoPlugOrRecpt(data, GET_PLUG_OR_RECEPT_MASK, RIGHT_SHIFT_17);
             CableLatency = ParseCableVdoCblLatency(data, GET_CABLE_LATENCY_MASK, RIGHT_SHIFT_13);
             CableTermination = ParseCableVdoCblTerminationType(data, GET_CABLE_TERMINATION_TYPE_MASK, RIGHT_SHIFT_11);
@@ -572,7 +572,7 @@ namespace FenraNex
         /// <summary>
         /// ret starts empty, but the four cases cover every value the 2-bit field can produce.
         /// </summary>
-        private static String ParseCableVdocableType(UInt32 data, UInt32 mask, byte shift)
+        private static String ParseCableVdoCableType(UInt32 data, UInt32 mask, byte shift)
         {
             string ret = String.Empty;
             CyTypeCTo cableType = CyTypeCTo.TYPE_C_TO_TYPE_A;
