@@ -26,7 +26,7 @@ namespace FenraNex
         private const byte RIGHT_SHIFT_30 = 30;
         private const byte RIGHT_SHIFT_31 = 31;
         private const uint GET_FIX_DR_POW_MASK = 0x20000000;
-        private const uint GET_FIX_HIG_CAP_MASK = 0x10000000;
+        private const uint GET_FIX_USB_SUSPEND_MASK = 0x10000000;
         private const uint GET_FIX_EXT_POW_MASK = 0x08000000;
         private const uint GET_FIX_USB_COMMN_CAP_MASK = 0x04000000;
         private const uint GET_FIX_DR_SWAP_MASK = 0x02000000;
@@ -102,7 +102,7 @@ namespace FenraNex
             Type = Resources.Fixed;
             
             DualRolePwr = ParseSourcePowerSupplyFixedDualRolePow(data, GET_FIX_DR_POW_MASK, RIGHT_SHIFT_29);
-            UsbSuspend = ParseSourcePowerSupplyFixedUsbSuspend(data, GET_FIX_HIG_CAP_MASK, RIGHT_SHIFT_28);
+            UsbSuspend = ParseSourcePowerSupplyFixedUsbSuspend(data, GET_FIX_USB_SUSPEND_MASK, RIGHT_SHIFT_28);
             ExtPwr = ParseSourcePowerSupplyFixedExtPowered(data, GET_FIX_EXT_POW_MASK, RIGHT_SHIFT_27);
             UsbCommnCapable = ParseSourcePowerSupplyFixedUsbCommCap(data, GET_FIX_USB_COMMN_CAP_MASK, RIGHT_SHIFT_26);
             DataRoleSwap = ParseSourcePowerSupplyFixedDataRoleSwap(data, GET_FIX_DR_SWAP_MASK, RIGHT_SHIFT_25);

@@ -199,7 +199,7 @@ namespace FenraNex
             CyVdmType vdmCmdType = (CyVdmType)(byte)(data & mask);
             // The raw number is handed back even when it falls in the reserved range. A value such
             // as 7 therefore still reaches the caller as 7.
-            commandType = (uint)(data & mask);
+            commandType = data & mask;
     
             switch(vdmCmdType)
             {

@@ -113,7 +113,7 @@ namespace FenraNex
         /// </summary>
         public CyParseDisplayPortStatus[] DPStatus
         {
-            get { return m_displayPortstatus; }
+            get { return m_displayPortStatus; }
         }
         /// <summary>
         /// Mode contents class object 
@@ -150,7 +150,7 @@ namespace FenraNex
         private CyParseVDMDiscoverIdentity[] m_discoverIdentity;
         private CyParseVDMDiscoverSVID[] m_discoverSVID;
         private CyParseVDMDiscoverMode[] m_discoverMode;
-        private CyParseDisplayPortStatus[] m_displayPortstatus;
+        private CyParseDisplayPortStatus[] m_displayPortStatus;
         private CyParseVDMDisplayPortConfiguration[] m_displayPortConfiguration;
         private CyParseVDMMode[] m_vdmMode;
         private uint m_prodType;
@@ -178,7 +178,7 @@ namespace FenraNex
             m_discoverIdentity = new CyParseVDMDiscoverIdentity[dataObjCnt];
             m_discoverSVID = new CyParseVDMDiscoverSVID[dataObjCnt];
             m_discoverMode = new CyParseVDMDiscoverMode[dataObjCnt];
-            m_displayPortstatus = new CyParseDisplayPortStatus[dataObjCnt];
+            m_displayPortStatus = new CyParseDisplayPortStatus[dataObjCnt];
             m_displayPortConfiguration = new CyParseVDMDisplayPortConfiguration[dataObjCnt];
             m_vdmMode = new CyParseVDMMode[dataObjCnt];
             ParseVDMData();
@@ -234,7 +234,7 @@ namespace FenraNex
                             m_vdmMode[loop] = new CyParseVDMMode(priVal, m_dfp_ufp, m_commandType, m_displayPort);
                             break;
                         case (byte)CyCmdType.COMMAND_TYPE_DP:
-                            m_displayPortstatus[loop] = new CyParseDisplayPortStatus(priVal, m_dfp_ufp);
+                            m_displayPortStatus[loop] = new CyParseDisplayPortStatus(priVal, m_dfp_ufp);
                             break;
                         case (byte)CyCmdType.COMMAND_TYPE_DP_CONFIG:
                             m_displayPortConfiguration[loop] = new CyParseVDMDisplayPortConfiguration(priVal);

@@ -47,14 +47,14 @@ namespace FenraNex
         /// <summary>
         /// VDM PORT or STATUS properties
         /// </summary>
-        public CyParseDisplayPortStatus DisplyPortStatus
+        public CyParseDisplayPortStatus DisplayPortStatus
         {
             get
             {
-                return m_displayPortpStatus;
+                return m_displayPortStatus;
             }
         }
-        private CyParseDisplayPortStatus m_displayPortpStatus;
+        private CyParseDisplayPortStatus m_displayPortStatus;
      
         #endregion
 
@@ -90,11 +90,11 @@ namespace FenraNex
             if (cmd == CyCmdType.COMMAND_TYPE_ATTENTION)  /*Attention VDM*/
             {
                 // Only an Attention that the caller marks as DisplayPort gets a status breakdown.
-                // In every other case DisplyPortStatus stays null and readers must check for that.
+                // In every other case DisplayPortStatus stays null and readers must check for that.
                 if (displayPort == DISPLAY_PORT_STATUS_SET)
                 {
                     /*Advertise Displayport next*/
-                    m_displayPortpStatus = new CyParseDisplayPortStatus(data, dfp_ufp);
+                    m_displayPortStatus = new CyParseDisplayPortStatus(data, dfp_ufp);
                 }
             }
 

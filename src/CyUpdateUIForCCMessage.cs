@@ -1339,7 +1339,7 @@ namespace FenraNex
                 {
                     // A DisplayPort Attention carries a status word, so it is rendered with the DP
                     // status layout instead of the generic mode bits.
-                    UpdateUiDPStatus(dgv, DfpUfp, vdmMode.DisplyPortStatus);
+                    UpdateUiDPStatus(dgv, DfpUfp, vdmMode.DisplayPortStatus);
                 }
             }
 
