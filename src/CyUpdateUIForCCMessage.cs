@@ -1299,7 +1299,7 @@ namespace FenraNex
             }
             else if (commandType == (byte)CyCmdType.COMMAND_TYPE_EXIT_MODE)
             {
-                tempStatus = CCGxProAnalyzer.Properties.Resources.ExitModeHex + vdmMode.Data.ToString(CCGxProAnalyzer.Properties.Resources.HexConversion) + CCGxProAnalyzer.Properties.Resources.CloseBraces; ;
+                tempStatus = CCGxProAnalyzer.Properties.Resources.ExitModeHex + vdmMode.Data.ToString(CCGxProAnalyzer.Properties.Resources.HexConversion) + CCGxProAnalyzer.Properties.Resources.CloseBraces;
             }
             else if (commandType == (byte)CyCmdType.COMMAND_TYPE_ATTENTION)
             {
@@ -2259,7 +2259,6 @@ namespace FenraNex
                 rowO.Cells[1].Value = bistData.DataObjValue;
                 rowO.Cells[1].Style.Font = new Font(dgv.Font, FontStyle.Bold);
                 rowO.Cells[1].Style.ForeColor = CCMSG_OBJ_HDR_FORE_COLOR;
-                rowO.Cells[1].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
                 rowO.Cells[1].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
                 dgv.Rows.Add(rowO);
 
