@@ -422,11 +422,11 @@ namespace FenraNex
                 {
                     // Reinterprets the bytes as native-endian uints, which is little-endian on
                     // Windows.
-                    UInt32* inData1Ptr = (UInt32*)tempDataPtr;
+                    UInt32* inWordsPtr = (UInt32*)tempDataPtr;
 
                     for (int i = 0; i < (CY_IN_WORDS); i++)
                     {
-                        tempData[i] = inData1Ptr[i];
+                        tempData[i] = inWordsPtr[i];
                     }
                 }
                 // After a clear, records are discarded until one whose first word is 1, so the

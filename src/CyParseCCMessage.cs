@@ -9,9 +9,9 @@ namespace FenraNex
     /// </summary>
     public class CyParseCCMessage
     {
-        private static uint SOP_TYPE_0 = 0x00;
-        private static uint SOP_TYPE_3 = 0x03;
-        private static uint SOP_TYPE_4 = 0x04;
+        private static uint SOP_TYPE_SOP = 0x00;
+        private static uint SOP_TYPE_SOP_PRIME_DEBUG = 0x03;
+        private static uint SOP_TYPE_SOP_DPRIME_DEBUG = 0x04;
         private static ushort DFP_SET = 0x01;
         private static ushort UFP_SET = 0x02;
         private const ushort BIT_NOT_SET = 0x00;
@@ -336,8 +336,8 @@ namespace FenraNex
         }
 
         /// <summary>
-        /// For SOP_TYPE_0, 3 and 4 bit 5 is the data role, which sets dfp_ufp to DFP_SET or
-        /// UFP_SET; other SOP types show only the raw bit and leave dfp_ufp at 0.
+        /// For SOP, SOP'_Debug and SOP"_Debug bit 5 is the data role, which sets dfp_ufp to
+        /// DFP_SET or UFP_SET; other SOP types show only the raw bit and leave dfp_ufp at 0.
         /// </summary>
         private static string ParsePortRole(uint sopType, uint hddr, ref ushort dfp_ufp, uint mask)
         {
@@ -345,7 +345,7 @@ namespace FenraNex
 
             dfp_ufp = 0;
 
-            if ((sopType == SOP_TYPE_0) || (sopType == SOP_TYPE_3) || (sopType == SOP_TYPE_4))
+            if ((sopType == SOP_TYPE_SOP) || (sopType == SOP_TYPE_SOP_PRIME_DEBUG) || (sopType == SOP_TYPE_SOP_DPRIME_DEBUG))
             {
                 uint portRole = hddr & mask;
 
@@ -404,14 +404,14 @@ namespace FenraNex
         }
 
         /// <summary>
-        /// Bit 8 is the power role for SOP_TYPE_0, 3 and 4; for other SOP types it is shown as
-        /// cable plug versus port.
+        /// Bit 8 is the power role for SOP, SOP'_Debug and SOP"_Debug; for other SOP types it is
+        /// shown as cable plug versus port.
         /// </summary>
         private static string ParsePowerRole(uint sopType, uint hddr , uint mask)
         {
             string data = String.Empty;
 
-            if ((sopType == SOP_TYPE_0) || (sopType == SOP_TYPE_3) || (sopType == SOP_TYPE_4))
+            if ((sopType == SOP_TYPE_SOP) || (sopType == SOP_TYPE_SOP_PRIME_DEBUG) || (sopType == SOP_TYPE_SOP_DPRIME_DEBUG))
             {
                 uint pwrRole = hddr & mask;
 

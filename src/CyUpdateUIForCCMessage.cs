@@ -387,7 +387,7 @@ namespace FenraNex
             UpdateUiVDMCommand(dgv, structuredVDM);
         }
 
-        static private void  UpdateUiVDMUsbHostCab(DataGridView dgv,
+        static private void  UpdateUiVDMUsbHostCap(DataGridView dgv,
                                                    CyParseVDMDiscoverIdentityHeader idHeader)
         {
             DataGridViewRow row2 = (DataGridViewRow)dgv.Rows[0].Clone();
@@ -479,7 +479,7 @@ namespace FenraNex
             rowO.Cells[1].Style.BackColor = CCMSG_OBJ_HDR_BACK_COLOR;
             dgv.Rows.Add(rowO);
 
-            UpdateUiVDMUsbHostCab(dgv, idHeader);
+            UpdateUiVDMUsbHostCap(dgv, idHeader);
 
             UpdateUiVDMUsbDevCapable(dgv, idHeader);
 
